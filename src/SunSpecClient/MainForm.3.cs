@@ -4,7 +4,6 @@ using System.IO.Ports;
 using System.Net;
 using System.Net.Sockets;
 using System.Diagnostics;
-using ModbusTCP;
 using System.Resources;
 using System.Collections.Generic;
 using System.Windows.Forms;

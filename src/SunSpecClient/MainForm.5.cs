@@ -3,9 +3,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using System.IO;
-using ElleniaModbus;
 using SunSpecClient;
-using ElleniaMath;
 using System.Threading;
 using System.Globalization;
 

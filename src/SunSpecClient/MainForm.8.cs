@@ -247,4 +247,58 @@ namespace SunSpecClient
 			this.CellTemplate = new DataGridViewDisableButtonCell();
 		}
 	}
+
+	public class DataGridViewDisableButtonCell : DataGridViewButtonCell
+	{
+		public bool Enabled { get; set; }
+
+		public DataGridViewDisableButtonCell()
+		{
+			this.Enabled = true;
+		}
+
+		public override object Clone()
+		{
+			DataGridViewDisableButtonCell cell = (DataGridViewDisableButtonCell)base.Clone();
+			cell.Enabled = this.Enabled;
+			return cell;
+		}
+
+		// A disabled cell is drawn as a greyed button with greyed text.
+		protected override void Paint(System.Drawing.Graphics graphics, System.Drawing.Rectangle clipBounds,
+			System.Drawing.Rectangle cellBounds, int rowIndex, DataGridViewElementStates elementState,
+			object value, object formattedValue, string errorText, DataGridViewCellStyle cellStyle,
+			DataGridViewAdvancedBorderStyle advancedBorderStyle, DataGridViewPaintParts paintParts)
+		{
+			if (this.Enabled)
+			{
+				base.Paint(graphics, clipBounds, cellBounds, rowIndex, elementState, value, formattedValue,
+					errorText, cellStyle, advancedBorderStyle, paintParts);
+				return;
+			}
+			using (System.Drawing.SolidBrush back = new System.Drawing.SolidBrush(cellStyle.BackColor))
+			{
+				graphics.FillRectangle(back, cellBounds);
+			}
+			PaintBorder(graphics, clipBounds, cellBounds, cellStyle, advancedBorderStyle);
+			System.Drawing.Rectangle buttonArea = cellBounds;
+			System.Drawing.Rectangle buttonAdjustment = this.BorderWidths(advancedBorderStyle);
+			buttonArea.X += buttonAdjustment.X;
+			buttonArea.Y += buttonAdjustment.Y;
+			buttonArea.Height -= buttonAdjustment.Height;
+			buttonArea.Width -= buttonAdjustment.Width;
+			ButtonRenderer.DrawButton(graphics, buttonArea, System.Windows.Forms.VisualStyles.PushButtonState.Disabled);
+			if (this.FormattedValue is string)
+			{
+				TextRenderer.DrawText(graphics, (string)this.FormattedValue, this.DataGridView.Font,
+					buttonArea, System.Drawing.SystemColors.GrayText);
+			}
+		}
+	}
+
+	public enum enum_comm_mode
+	{
+		Modbus_TCP_conn = 0,
+		Modbus_RTU_conn = 1
+	}
 }

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Security.Principal;
 
-using SunSpecClient.XSD;
 using System.Xml.Serialization;
 using EasyModbus;
 using System.Media;
@@ -13,28 +12,6 @@ namespace SunSpecClient
 {
     public partial class MainForm : Form
     {
-        /// <summary>
-        /// Per-model table entry: fixed and repeat lengths, and the first and last index of the
-        /// model's fields in modelData.
-        /// </summary>
-        public struct ModelDataStructType
-        {
-            public uint DID;
-            public uint fixLen;
-            public uint repLen;
-            public string description;
-            public uint dataStartI;
-            public uint dataEndI;
-            public bool hasWriteVal;
-        }
-        struct RegisterSetType
-        {
-            public uint idx;
-            public uint addr;
-            public uint val;
-            public string sunsName;
-        }
-
         /// <summary>
         /// Resets both tables to their base columns and clears the read status, so the next read
         /// rebuilds rows and columns.
