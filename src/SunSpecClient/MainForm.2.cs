@@ -78,7 +78,7 @@ namespace SunSpecClient
             modelData[22].init(102, 0, 15,  1, "Hz_SF", "", "sunssf", "", "", ro);
             modelData[23].init(102, 0, 16,  1, "VA", "VA", "int16", "VA", "VA_SF", ro);
             modelData[24].init(102, 0, 17,  1, "VA_SF", "", "sunssf", "", "", ro);
-            modelData[25].init(102, 0, 18,  1, "VAr", "VA", "int16", "var", "VAr_SF", ro);
+            modelData[25].init(102, 0, 18,  1, "VAr", "VAr", "int16", "var", "VAr_SF", ro);
             modelData[26].init(102, 0, 19,  1, "VAr_SF", "", "sunssf", "", "", ro);
             modelData[27].init(102, 0, 20,  1, "PF", "PF", "int16", "Pct", "PF_SF", ro);
             modelData[28].init(102, 0, 21,  1, "PF_SF", "", "sunssf", "", "", ro);
@@ -328,13 +328,13 @@ namespace SunSpecClient
             modelData[229].init(126, 0,  5,  1, "NCrv", "NCrv", "count", "", "", rw);
             modelData[230].init(126, 0,  6,  1, "NPt", "NPt", "uint16", "", "", rw);
             modelData[231].init(126, 0,  7,  1, "V_SF", "V_SF", "sunssf", "", "", rw);
-            modelData[232].init(126, 0,  8,  1, "DeptRef_SF", "DeptRef_SF", "sunssf    ", "", "", rw);
+            modelData[232].init(126, 0,  8,  1, "DeptRef_SF", "DeptRef_SF", "sunssf", "", "", rw);
             modelData[233].init(126, 0,  9,  1, "RmpIncDec_SF", "RmpIncDec_SF", "sunssf", "", "", rw);
             // Curve points alternate an X value (voltage as % VRef, scaled by V_SF) and a Y value
             // scaled by DeptRef_SF. So point n is at 12 + 2(n−1) for V and 13 + 2(n−1) for the Y
             // value. For example, V20 is at 50 and VAr20 is at 51.
             modelData[234].init(126, 1, 10,  1, "ActPt", "ActPt", "uint16", "", "", rws);
-            modelData[235].init(126, 1, 11,  1, "DeptRef", "DeptRef", "enum16    ", "", "", rws);
+            modelData[235].init(126, 1, 11,  1, "DeptRef", "DeptRef", "enum16", "", "", rws);
             // Every V point shares the single header field V_SF. Writing a point without also
             // setting V_SF gives a value at whatever scale the device currently reports.
             modelData[236].init(126, 1, 12,  1, "V1", "V1", "uint16", "% VRef", "V_SF", rws);
@@ -378,10 +378,10 @@ namespace SunSpecClient
             modelData[274].init(126, 1, 50,  1, "V20", "V20", "uint16", "% VRef", "V_SF", rws);
             modelData[275].init(126, 1, 51,  1, "VAr20", "VAr20", "int16", "", "DeptRef_SF", rws);
             modelData[276].init(126, 1, 52,  8, "CrvNam", "CrvNam", "string", "", "", rws);
-            modelData[277].init(126, 1, 50,  1, "RmpTms1", "RmpTms1", "uint16", "Secs", "", rws);
-            modelData[278].init(126, 1, 51,  1, "RmpDecTmm", "RmpDecTmm", "uint16", "% ref_value/min", "RmpIncDec_SF", rws);
-            modelData[279].init(126, 1, 52,  1, "RmpIncTmm", "RmpIncTmm", "uint16", "% ref_value/min", "RmpIncDec_SF", rws);
-            modelData[280].init(126, 1, 53,  1, "ReadOnly", "ReadOnly", "enum16", "", "", rw);
+            modelData[277].init(126, 1, 60,  1, "RmpTms1", "RmpTms1", "uint16", "Secs", "", rws);
+            modelData[278].init(126, 1, 61,  1, "RmpDecTmm", "RmpDecTmm", "uint16", "% ref_value/min", "RmpIncDec_SF", rws);
+            modelData[279].init(126, 1, 62,  1, "RmpIncTmm", "RmpIncTmm", "uint16", "% ref_value/min", "RmpIncDec_SF", rws);
+            modelData[280].init(126, 1, 63,  1, "ReadOnly", "ReadOnly", "enum16", "", "", rw);
             // Models 129 and 130 use the same layout. A Pad at 9 fills out the header, then pairs
             // of (TmsN, VN) start at 10 with ActPt. TmsN is at 11 + 2(n−1) and VN at 12 + 2(n−1).
             modelData[281].init(129, 0,  0,  1, "ActCrv", "ActCrv", "uint16", "", "", rws);
@@ -473,7 +473,7 @@ namespace SunSpecClient
             modelData[364].init(130, 1, 30,  1, "V10", "V10", "uint16", "% VRef", "V_SF", rws);
             modelData[365].init(130, 1, 31,  1, "Tms11", "Tms11", "uint16", "Secs", "Tms_SF", rws);
             modelData[366].init(130, 1, 32,  1, "V11", "V11", "uint16", "% VRef", "V_SF", rws);
-            modelData[367].init(130, 1, 33,  1, "Tms12", "Tms12", "uint16", "Secs", "Tms_S1F", rws);
+            modelData[367].init(130, 1, 33,  1, "Tms12", "Tms12", "uint16", "Secs", "Tms_SF", rws);
             modelData[368].init(130, 1, 34,  1, "V12", "V12", "uint16", "% VRef", "V_SF", rws);
             modelData[369].init(130, 1, 35,  1, "Tms13", "Tms13", "uint16", "Secs", "Tms_SF", rws);
             modelData[370].init(130, 1, 36,  1, "V13", "V13", "uint16", "% VRef", "V_SF", rws);

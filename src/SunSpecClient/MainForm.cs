@@ -357,9 +357,8 @@ namespace SunSpecClient {
           if (end > -1) {
             sunsValProprtties.valString = retstr.Substring(0, end);
           } else {
-            // Without a NUL, the text is cut to size - 1 characters, so the last character of the
-            // register block is dropped.
-            sunsValProprtties.valString = retstr.Substring(0, ((int)sunsValProprtties.size - 1)); //IT IS POSSIBLE THAT SIZES NEGATIVE HERE!
+            // Without a NUL, the text keeps size * 2 - 1 characters, as the write box's MaxLength.
+            sunsValProprtties.valString = retstr.Substring(0, ((int)sunsValProprtties.size * 2 - 1));
           }
           char[] charsToTrim = { ' ' };
           // Trailing spaces are trimmed for display only after valString has been stored.

@@ -631,6 +631,8 @@ namespace SunSpecClient
                                             rValArray[modelData[modelDataIx].blockOffs + 2],
                                             rValArray[(int)modelData[modelDataIx].blockOffs + 3]);
                                         }
+                                        // Accumulators are never treated as not implemented.
+                                        niValue = false;
 
                                         //write value with scalefactor corrections into value table elements if not filterd
                                         if (cbShowNiValues.Checked || (niValue == false))
@@ -963,9 +965,8 @@ namespace SunSpecClient
             uint val3 = (uint)(reg3 & 0xFF) + (uint)((reg3 >> 8) & 0xFF) * 256;
             uint val4 = (uint)(reg4 & 0xFF) + (uint)((reg4 >> 8) & 0xFF) * 256;
 
-            // The four 16-bit words are meant to be joined high word first. Note that the
-            // multipliers used are 2^32, 2^24, 2^16 and 1.
-            return ((long)(val1) * 4294967296) + ((long)(val2) * 16777216) + ((long)(val3) * 65536) + (long)(val4);
+            // The four 16-bit words are joined high word first: 2^48, 2^32, 2^16 and 1.
+            return ((long)(val1) * 281474976710656) + ((long)(val2) * 4294967296) + ((long)(val3) * 65536) + (long)(val4);
         }
 
         private uint getUINTfromRegister(uint reg)
