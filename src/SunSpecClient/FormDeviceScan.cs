@@ -293,7 +293,7 @@ namespace SunSpecClient
 			uint col = (uint)this.dgvScanDevList.CurrentCell.ColumnIndex;
 			uint row = (uint)this.dgvScanDevList.CurrentCell.RowIndex;
 			if(!devListEmpty) {
-				if(dgvScanDevList.Rows[(int)row].Cells[2].Value.ToString() != "") {
+				if(Convert.ToString(dgvScanDevList.Rows[(int)row].Cells[2].Value) != "") {
 					this.selIpAddr = dgvScanDevList.Rows[(int)row].Cells[0].Value.ToString();
 					ipAddrChanged = true;
 				}

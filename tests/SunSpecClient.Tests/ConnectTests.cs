@@ -1,4 +1,7 @@
+using System.Diagnostics;
+using System.IO;
 using System.Windows.Forms;
+using SunSpecDevice;
 using Xunit;
 
 namespace SunSpecClient.Tests
@@ -12,7 +15,7 @@ namespace SunSpecClient.Tests
             string map = "40000 0x5375 0x6E53\n"
                 + "40002 1 66 \"TestMaker\":16 \"TM-5\":16 \"\":8 \"1.0\":8 \"SN-777\":16 1 0x8000\n"
                 + "40070 103 51\n"
-                + "40072" + new string(' ', 0) + Zeros(51) + "\n"
+                + "40072" + Zeros(51) + "\n"
                 + "40123 120 26" + Zeros(26) + "\n"
                 + "40151 0xFFFF 0\n";
             using (Session s = new Session(map))
@@ -36,9 +39,118 @@ namespace SunSpecClient.Tests
             }
         }
 
+        [Fact]
+        public void RtuConnectOverAVirtualLineDiscoversTheModels()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "sunspec-rtu-" + Process.GetCurrentProcess().Id);
+            Directory.CreateDirectory(dir);
+            string line = "/dev/ttyUSB" + (Process.GetCurrentProcess().Id % 1000 + 100);
+            Process socat = Process.Start("socat", "pty,link=" + line + ",raw,echo=0 pty,link=" + dir + "/device,raw,echo=0");
+            try
+            {
+                Assert.True(Session.Pump(() => File.Exists(line) && File.Exists(dir + "/device"), 5000));
+                using (DeviceServer device = new DeviceServer(Session.InverterMap))
+                using (MainForm form = Session.StartProgram())
+                {
+                    device.Log = null;
+                    device.StartSerial(dir + "/device");
+                    ComboBox connIF = Priv.Get<ComboBox>(form, "cbModbusConnIF");
+                    connIF.SelectedIndex = connIF.Items.IndexOf("Modbus RTU");
+                    ComboBox ports = Priv.Get<ComboBox>(form, "cbbSelectComPort");
+                    ports.SelectedIndex = ports.Items.IndexOf(line);
+                    Priv.Get<ComboBox>(form, "cbbParity").SelectedIndex = 2;
+                    Priv.Get<TextBox>(form, "txtSlaveAddressInput").Text = "1";
+                    Priv.Click(form, "BtnConnectClick");
+                    Assert.Equal("Connected to Server", Priv.Get<TextBox>(form, "txtConnectedStatus").Text);
+                    Assert.Equal(7, Priv.Get<DataGridView>(form, "dataGridView1").Rows.Count);
+                    Assert.Equal("ELN-10K-3P", Priv.Get<TextBox>(form, "tbDeviceModel").Text);
+                    Assert.Equal("EL10K3-2301-0042", Priv.Get<TextBox>(form, "tbSerialNum").Text);
+                    Priv.Click(form, "BtnDisconnectClick");
+                }
+            }
+            finally
+            {
+                socat.Kill();
+            }
+        }
+
+        [Fact]
+        public void KeepAliveNoticesAStoppedDevice()
+        {
+            using (Session s = new Session())
+            {
+                s.ConnectTcp();
+                s.Get<CheckBox>("cbKeepConnAlive").Checked = true;
+                Priv.Call(s.Form, "cyclLifeSuppExecute", s.Form, System.EventArgs.Empty);
+                Assert.Equal("Connected to Server", s.Get<TextBox>("txtConnectedStatus").Text);
+
+                s.Device.Stop();
+                Priv.Call(s.Form, "cyclLifeSuppExecute", s.Form, System.EventArgs.Empty);
+                Assert.Equal("Connection broken -> device disconnected", s.Get<TextBox>("tbErr").Text);
+                Assert.Equal("Not Connected to Server", s.Get<TextBox>("txtConnectedStatus").Text);
+                Assert.True(s.Get<Button>("btnConnect").Enabled);
+            }
+        }
+
+        [Fact]
+        public void LoggingWritesEachRequestAndAnswer()
+        {
+            File.Delete("logData.txt");
+            using (Session s = new Session())
+            {
+                s.ConnectTcp();
+                Assert.False(File.Exists("logData.txt"));
+                s.Get<CheckBox>("cbLogging").Checked = true;
+                s.ReadModel(103);
+                string[] log = File.ReadAllLines("logData.txt");
+                // One request for the 50 registers of model 103 at 40072, and its answer.
+                Assert.Contains(log, l => l.Contains("Send") && l.Contains("9C 88 00 32"));
+                Assert.Contains(log, l => l.Contains("Receive") && l.Contains("03 64"));
+                s.Get<CheckBox>("cbLogging").Checked = false;
+                int lines = log.Length;
+                s.ReadModel(103);
+                Assert.Equal(lines, File.ReadAllLines("logData.txt").Length);
+            }
+        }
+
+        [Fact]
+        public void DeviceScanListsSunSpecAndOtherModbusDevices()
+        {
+            using (Session s = new Session())
+            using (DeviceServer plain = new DeviceServer("40000 1 2 3 4\n"))
+            {
+                plain.Log = null;
+                plain.StartTcp("127.0.0.2", s.Port);
+                string[][] found = null;
+                string result = null;
+                Session.WhenOpen<FormDeviceScan>(scan =>
+                {
+                    Priv.Get<NumericUpDown>(scan, "nudIPAddrFrom").Value = 1;
+                    Priv.Get<NumericUpDown>(scan, "nudIPAddrTo").Value = 3;
+                    Priv.Click(scan, "BtnStartScanClick");
+                    DataGridView list = Priv.Get<DataGridView>(scan, "dgvScanDevList");
+                    found = new string[list.Rows.Count][];
+                    for (int i = 0; i < found.Length; i++)
+                        found[i] = new[] { (string)list.Rows[i].Cells[0].Value, ((string)list.Rows[i].Cells[1].Value).TrimEnd('\0'), ((string)list.Rows[i].Cells[2].Value).TrimEnd('\0') };
+                    result = Priv.Get<TextBox>(scan, "tbResult").Text.Trim();
+                    list.CurrentCell = list.Rows[1].Cells[0];
+                    list.CurrentCell = list.Rows[0].Cells[0];
+                    Priv.Click(scan, "BtnCloseClick");
+                });
+                s.Get<TextBox>("txtIpAddressInput").Text = "127.0.0.9";
+                s.Get<TextBox>("txtPortInput").Text = s.Port.ToString();
+                Priv.Click(s.Form, "BtnDevScanClick");
+                Assert.Equal("Found 1 SunSpec devices and 1 Modbus devices", result);
+                Assert.Equal(new[] { "127.0.0.1", "ELN-10K-3P", "EL10K3-2301-0042" }, found[0]);
+                Assert.Equal(new[] { "127.0.0.2", "Modbus device", "" }, found[1]);
+                Assert.Equal(2, found.Length);
+                Assert.Equal("127.0.0.1", s.Get<TextBox>("txtIpAddressInput").Text);
+            }
+        }
+
         internal static string Zeros(int n)
         {
-            return new string(' ', 0) + string.Concat(System.Linq.Enumerable.Repeat(" 0", n));
+            return string.Concat(System.Linq.Enumerable.Repeat(" 0", n));
         }
 
         internal static object[] Row(DataGridView grid, int row)
