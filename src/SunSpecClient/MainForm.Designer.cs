@@ -55,12 +55,12 @@ namespace SunSpecClient
 			this.btnReadStop = new System.Windows.Forms.Button();
 			this.cbReadCyclic = new System.Windows.Forms.CheckBox();
 			this.cbViewHex = new System.Windows.Forms.CheckBox();
+			this.cbShowNiValues = new System.Windows.Forms.CheckBox();
+			this.cbShowScalefact = new System.Windows.Forms.CheckBox();
 			this.panel2 = new System.Windows.Forms.Panel();
 			this.lblReadCMD = new System.Windows.Forms.Label();
 			this.rbFC3 = new System.Windows.Forms.RadioButton();
 			this.rbFC4 = new System.Windows.Forms.RadioButton();
-			this.cbShowNiValues = new System.Windows.Forms.CheckBox();
-			this.cbShowScalefact = new System.Windows.Forms.CheckBox();
 			this.gbAddr = new System.Windows.Forms.GroupBox();
 			this.lblAddr = new System.Windows.Forms.Label();
 			this.tbAddr = new System.Windows.Forms.TextBox();
@@ -72,6 +72,8 @@ namespace SunSpecClient
 			this.tbSerialNum = new System.Windows.Forms.TextBox();
 			this.lblTime = new System.Windows.Forms.Label();
 			this.tbxTime = new System.Windows.Forms.TextBox();
+			this.lblReadCyclLed = new System.Windows.Forms.Label();
+			this.cbReadCyclLed = new System.Windows.Forms.CheckBox();
 			this.cbCSVLogging = new System.Windows.Forms.CheckBox();
 			this.cbPreset = new System.Windows.Forms.CheckBox();
 			this.cbBGExtensions = new System.Windows.Forms.CheckBox();
@@ -106,14 +108,10 @@ namespace SunSpecClient
 			this.lblReadCyclInterval = new System.Windows.Forms.Label();
 			this.nudReadCyclInterval = new System.Windows.Forms.NumericUpDown();
 			this.lblReadCyclIntervalEinh = new System.Windows.Forms.Label();
-			this.lblReadCyclLed = new System.Windows.Forms.Label();
-			this.cbReadCyclLed = new System.Windows.Forms.CheckBox();
 			this.gbCyclWriteInterv = new System.Windows.Forms.GroupBox();
 			this.lblWriteCyclInterval = new System.Windows.Forms.Label();
 			this.nudWriteCyclInterval = new System.Windows.Forms.NumericUpDown();
 			this.lblWriteCyclIntervalEinh = new System.Windows.Forms.Label();
-			this.lblWriteCyclLed = new System.Windows.Forms.Label();
-			this.cbWriteCyclLed = new System.Windows.Forms.CheckBox();
 			this.cbWriteCyclIntervall = new System.Windows.Forms.CheckBox();
 			this.gbWrVal = new System.Windows.Forms.GroupBox();
 			this.lblWrFilter = new System.Windows.Forms.Label();
@@ -129,6 +127,8 @@ namespace SunSpecClient
 			this.lblWrSunSValUnit = new System.Windows.Forms.TextBox();
 			this.btnWrSunSVal = new System.Windows.Forms.Button();
 			this.btnStopWrSunSVal = new System.Windows.Forms.Button();
+			this.lblWriteCyclLed = new System.Windows.Forms.Label();
+			this.cbWriteCyclLed = new System.Windows.Forms.CheckBox();
 			this.cbWriteCyclic = new System.Windows.Forms.CheckBox();
 			this.cbWrHexView = new System.Windows.Forms.CheckBox();
 			this.lblWrSunSValReturn = new System.Windows.Forms.Label();
@@ -293,9 +293,9 @@ namespace SunSpecClient
 			// 
 			// btnDevScan
 			// 
-			this.btnDevScan.Location = new System.Drawing.Point(218, 14);
+			this.btnDevScan.Location = new System.Drawing.Point(214, 14);
 			this.btnDevScan.Name = "btnDevScan";
-			this.btnDevScan.Size = new System.Drawing.Size(100, 24);
+			this.btnDevScan.Size = new System.Drawing.Size(106, 24);
 			this.btnDevScan.TabIndex = 2;
 			this.btnDevScan.Text = "Device scan...";
 			this.btnDevScan.UseVisualStyleBackColor = true;
@@ -340,9 +340,9 @@ namespace SunSpecClient
 			// 
 			// btnModbusBasic
 			// 
-			this.btnModbusBasic.Location = new System.Drawing.Point(218, 40);
+			this.btnModbusBasic.Location = new System.Drawing.Point(214, 40);
 			this.btnModbusBasic.Name = "btnModbusBasic";
-			this.btnModbusBasic.Size = new System.Drawing.Size(100, 24);
+			this.btnModbusBasic.Size = new System.Drawing.Size(106, 24);
 			this.btnModbusBasic.TabIndex = 7;
 			this.btnModbusBasic.Text = "Modbus basic...";
 			this.btnModbusBasic.UseVisualStyleBackColor = true;
@@ -570,15 +570,15 @@ namespace SunSpecClient
 			this.cmbModelList.FormattingEnabled = true;
 			this.cmbModelList.Location = new System.Drawing.Point(419, 30);
 			this.cmbModelList.Name = "cmbModelList";
-			this.cmbModelList.Size = new System.Drawing.Size(70, 21);
+			this.cmbModelList.Size = new System.Drawing.Size(66, 21);
 			this.cmbModelList.TabIndex = 11;
 			this.cmbModelList.SelectedIndexChanged += new System.EventHandler(this.CmbModelListSelectedIndexChanged);
 			// 
 			// lblRead
 			// 
-			this.lblRead.Location = new System.Drawing.Point(493, 33);
+			this.lblRead.Location = new System.Drawing.Point(487, 33);
 			this.lblRead.Name = "lblRead";
-			this.lblRead.Size = new System.Drawing.Size(34, 15);
+			this.lblRead.Size = new System.Drawing.Size(40, 15);
 			this.lblRead.TabIndex = 12;
 			this.lblRead.Text = "Read";
 			// 
@@ -606,7 +606,7 @@ namespace SunSpecClient
 			// 
 			this.cbReadCyclic.Location = new System.Drawing.Point(343, 56);
 			this.cbReadCyclic.Name = "cbReadCyclic";
-			this.cbReadCyclic.Size = new System.Drawing.Size(86, 20);
+			this.cbReadCyclic.Size = new System.Drawing.Size(92, 20);
 			this.cbReadCyclic.TabIndex = 15;
 			this.cbReadCyclic.Text = "Cyclic read";
 			this.cbReadCyclic.UseVisualStyleBackColor = true;
@@ -614,37 +614,57 @@ namespace SunSpecClient
 			// 
 			// cbViewHex
 			// 
-			this.cbViewHex.Location = new System.Drawing.Point(431, 56);
+			this.cbViewHex.Location = new System.Drawing.Point(437, 56);
 			this.cbViewHex.Name = "cbViewHex";
-			this.cbViewHex.Size = new System.Drawing.Size(76, 20);
+			this.cbViewHex.Size = new System.Drawing.Size(84, 20);
 			this.cbViewHex.TabIndex = 16;
 			this.cbViewHex.Text = "Hex view";
 			this.cbViewHex.UseVisualStyleBackColor = true;
+			// 
+			// cbShowNiValues
+			// 
+			this.cbShowNiValues.Location = new System.Drawing.Point(523, 56);
+			this.cbShowNiValues.Name = "cbShowNiValues";
+			this.cbShowNiValues.Size = new System.Drawing.Size(124, 20);
+			this.cbShowNiValues.TabIndex = 17;
+			this.cbShowNiValues.Text = "Show n.i. values";
+			this.cbShowNiValues.UseVisualStyleBackColor = true;
+			this.cbShowNiValues.CheckedChanged += new System.EventHandler(this.ShowModelDataModeChanged);
+			// 
+			// cbShowScalefact
+			// 
+			this.cbShowScalefact.Location = new System.Drawing.Point(343, 78);
+			this.cbShowScalefact.Name = "cbShowScalefact";
+			this.cbShowScalefact.Size = new System.Drawing.Size(137, 20);
+			this.cbShowScalefact.TabIndex = 18;
+			this.cbShowScalefact.Text = "Show scale factors";
+			this.cbShowScalefact.UseVisualStyleBackColor = true;
+			this.cbShowScalefact.CheckedChanged += new System.EventHandler(this.ShowModelDataModeChanged);
 			// 
 			// panel2
 			// 
 			this.panel2.Controls.Add(this.lblReadCMD);
 			this.panel2.Controls.Add(this.rbFC3);
 			this.panel2.Controls.Add(this.rbFC4);
-			this.panel2.Location = new System.Drawing.Point(509, 55);
+			this.panel2.Location = new System.Drawing.Point(482, 77);
 			this.panel2.Name = "panel2";
-			this.panel2.Size = new System.Drawing.Size(156, 22);
-			this.panel2.TabIndex = 17;
+			this.panel2.Size = new System.Drawing.Size(164, 22);
+			this.panel2.TabIndex = 19;
 			// 
 			// lblReadCMD
 			// 
 			this.lblReadCMD.Location = new System.Drawing.Point(0, 4);
 			this.lblReadCMD.Name = "lblReadCMD";
-			this.lblReadCMD.Size = new System.Drawing.Size(58, 15);
+			this.lblReadCMD.Size = new System.Drawing.Size(64, 15);
 			this.lblReadCMD.TabIndex = 0;
 			this.lblReadCMD.Text = "Read with";
 			// 
 			// rbFC3
 			// 
 			this.rbFC3.Checked = true;
-			this.rbFC3.Location = new System.Drawing.Point(58, 1);
+			this.rbFC3.Location = new System.Drawing.Point(64, 1);
 			this.rbFC3.Name = "rbFC3";
-			this.rbFC3.Size = new System.Drawing.Size(48, 20);
+			this.rbFC3.Size = new System.Drawing.Size(50, 20);
 			this.rbFC3.TabIndex = 1;
 			this.rbFC3.TabStop = true;
 			this.rbFC3.Text = "FC3";
@@ -653,33 +673,13 @@ namespace SunSpecClient
 			// 
 			// rbFC4
 			// 
-			this.rbFC4.Location = new System.Drawing.Point(106, 1);
+			this.rbFC4.Location = new System.Drawing.Point(114, 1);
 			this.rbFC4.Name = "rbFC4";
-			this.rbFC4.Size = new System.Drawing.Size(48, 20);
+			this.rbFC4.Size = new System.Drawing.Size(50, 20);
 			this.rbFC4.TabIndex = 2;
 			this.rbFC4.Text = "FC4";
 			this.rbFC4.UseVisualStyleBackColor = true;
 			this.rbFC4.CheckedChanged += new System.EventHandler(this.ShowModelDataModeChanged);
-			// 
-			// cbShowNiValues
-			// 
-			this.cbShowNiValues.Location = new System.Drawing.Point(343, 78);
-			this.cbShowNiValues.Name = "cbShowNiValues";
-			this.cbShowNiValues.Size = new System.Drawing.Size(116, 20);
-			this.cbShowNiValues.TabIndex = 18;
-			this.cbShowNiValues.Text = "Show n.i. values";
-			this.cbShowNiValues.UseVisualStyleBackColor = true;
-			this.cbShowNiValues.CheckedChanged += new System.EventHandler(this.ShowModelDataModeChanged);
-			// 
-			// cbShowScalefact
-			// 
-			this.cbShowScalefact.Location = new System.Drawing.Point(461, 78);
-			this.cbShowScalefact.Name = "cbShowScalefact";
-			this.cbShowScalefact.Size = new System.Drawing.Size(130, 20);
-			this.cbShowScalefact.TabIndex = 19;
-			this.cbShowScalefact.Text = "Show scale factors";
-			this.cbShowScalefact.UseVisualStyleBackColor = true;
-			this.cbShowScalefact.CheckedChanged += new System.EventHandler(this.ShowModelDataModeChanged);
 			// 
 			// gbAddr
 			// 
@@ -735,16 +735,16 @@ namespace SunSpecClient
 			// 
 			this.lblDeviceModel.Location = new System.Drawing.Point(8, 39);
 			this.lblDeviceModel.Name = "lblDeviceModel";
-			this.lblDeviceModel.Size = new System.Drawing.Size(74, 15);
+			this.lblDeviceModel.Size = new System.Drawing.Size(92, 15);
 			this.lblDeviceModel.TabIndex = 1;
 			this.lblDeviceModel.Text = "Model";
 			// 
 			// tbDeviceModel
 			// 
-			this.tbDeviceModel.Location = new System.Drawing.Point(84, 36);
+			this.tbDeviceModel.Location = new System.Drawing.Point(100, 36);
 			this.tbDeviceModel.Name = "tbDeviceModel";
 			this.tbDeviceModel.ReadOnly = true;
-			this.tbDeviceModel.Size = new System.Drawing.Size(230, 20);
+			this.tbDeviceModel.Size = new System.Drawing.Size(214, 20);
 			this.tbDeviceModel.TabIndex = 2;
 			this.tbDeviceModel.TabStop = false;
 			// 
@@ -752,16 +752,16 @@ namespace SunSpecClient
 			// 
 			this.lblSerialNum.Location = new System.Drawing.Point(8, 61);
 			this.lblSerialNum.Name = "lblSerialNum";
-			this.lblSerialNum.Size = new System.Drawing.Size(74, 15);
+			this.lblSerialNum.Size = new System.Drawing.Size(92, 15);
 			this.lblSerialNum.TabIndex = 3;
 			this.lblSerialNum.Text = "Serial number";
 			// 
 			// tbSerialNum
 			// 
-			this.tbSerialNum.Location = new System.Drawing.Point(84, 58);
+			this.tbSerialNum.Location = new System.Drawing.Point(100, 58);
 			this.tbSerialNum.Name = "tbSerialNum";
 			this.tbSerialNum.ReadOnly = true;
-			this.tbSerialNum.Size = new System.Drawing.Size(230, 20);
+			this.tbSerialNum.Size = new System.Drawing.Size(214, 20);
 			this.tbSerialNum.TabIndex = 4;
 			this.tbSerialNum.TabStop = false;
 			// 
@@ -769,26 +769,46 @@ namespace SunSpecClient
 			// 
 			this.lblTime.Location = new System.Drawing.Point(343, 312);
 			this.lblTime.Name = "lblTime";
-			this.lblTime.Size = new System.Drawing.Size(100, 15);
+			this.lblTime.Size = new System.Drawing.Size(110, 15);
 			this.lblTime.TabIndex = 22;
 			this.lblTime.Text = "Transaction time";
 			// 
 			// tbxTime
 			// 
-			this.tbxTime.Location = new System.Drawing.Point(445, 309);
+			this.tbxTime.Location = new System.Drawing.Point(455, 309);
 			this.tbxTime.Name = "tbxTime";
 			this.tbxTime.ReadOnly = true;
-			this.tbxTime.Size = new System.Drawing.Size(150, 20);
+			this.tbxTime.Size = new System.Drawing.Size(107, 20);
 			this.tbxTime.TabIndex = 23;
 			this.tbxTime.TabStop = false;
 			this.tbxTime.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+			// 
+			// lblReadCyclLed
+			// 
+			this.lblReadCyclLed.Location = new System.Drawing.Point(562, 312);
+			this.lblReadCyclLed.Name = "lblReadCyclLed";
+			this.lblReadCyclLed.Size = new System.Drawing.Size(84, 15);
+			this.lblReadCyclLed.TabIndex = 24;
+			this.lblReadCyclLed.Text = "Read activity";
+			this.lblReadCyclLed.TextAlign = System.Drawing.ContentAlignment.TopRight;
+			// 
+			// cbReadCyclLed
+			// 
+			this.cbReadCyclLed.AutoCheck = false;
+			this.cbReadCyclLed.Location = new System.Drawing.Point(648, 310);
+			this.cbReadCyclLed.Name = "cbReadCyclLed";
+			this.cbReadCyclLed.Size = new System.Drawing.Size(17, 18);
+			this.cbReadCyclLed.TabIndex = 25;
+			this.cbReadCyclLed.TabStop = false;
+			this.cbReadCyclLed.Text = "";
+			this.cbReadCyclLed.UseVisualStyleBackColor = true;
 			// 
 			// cbCSVLogging
 			// 
 			this.cbCSVLogging.Location = new System.Drawing.Point(679, 34);
 			this.cbCSVLogging.Name = "cbCSVLogging";
 			this.cbCSVLogging.Size = new System.Drawing.Size(100, 20);
-			this.cbCSVLogging.TabIndex = 24;
+			this.cbCSVLogging.TabIndex = 26;
 			this.cbCSVLogging.Text = "CSV logging";
 			this.cbCSVLogging.UseVisualStyleBackColor = true;
 			this.cbCSVLogging.CheckedChanged += new System.EventHandler(this.CbCSVLoggingCheckedChanged);
@@ -798,7 +818,7 @@ namespace SunSpecClient
 			this.cbPreset.Location = new System.Drawing.Point(785, 34);
 			this.cbPreset.Name = "cbPreset";
 			this.cbPreset.Size = new System.Drawing.Size(100, 20);
-			this.cbPreset.TabIndex = 25;
+			this.cbPreset.TabIndex = 27;
 			this.cbPreset.Text = "Preset lists";
 			this.cbPreset.UseVisualStyleBackColor = true;
 			this.cbPreset.CheckedChanged += new System.EventHandler(this.CbPresetCheckedChanged);
@@ -808,7 +828,7 @@ namespace SunSpecClient
 			this.cbBGExtensions.Location = new System.Drawing.Point(891, 34);
 			this.cbBGExtensions.Name = "cbBGExtensions";
 			this.cbBGExtensions.Size = new System.Drawing.Size(118, 20);
-			this.cbBGExtensions.TabIndex = 26;
+			this.cbBGExtensions.TabIndex = 28;
 			this.cbBGExtensions.Text = "BG extensions";
 			this.cbBGExtensions.UseVisualStyleBackColor = true;
 			this.cbBGExtensions.CheckedChanged += new System.EventHandler(this.CbBGExtensionsCheckedChanged);
@@ -826,8 +846,8 @@ namespace SunSpecClient
 			this.gbCSVLogging.Controls.Add(this.cbCSVLoggingActive);
 			this.gbCSVLogging.Location = new System.Drawing.Point(693, 61);
 			this.gbCSVLogging.Name = "gbCSVLogging";
-			this.gbCSVLogging.Size = new System.Drawing.Size(316, 104);
-			this.gbCSVLogging.TabIndex = 27;
+			this.gbCSVLogging.Size = new System.Drawing.Size(316, 128);
+			this.gbCSVLogging.TabIndex = 29;
 			this.gbCSVLogging.TabStop = false;
 			this.gbCSVLogging.Text = "CSV logging";
 			// 
@@ -835,7 +855,7 @@ namespace SunSpecClient
 			// 
 			this.cbCSVSelectMode.Location = new System.Drawing.Point(8, 18);
 			this.cbCSVSelectMode.Name = "cbCSVSelectMode";
-			this.cbCSVSelectMode.Size = new System.Drawing.Size(95, 20);
+			this.cbCSVSelectMode.Size = new System.Drawing.Size(100, 20);
 			this.cbCSVSelectMode.TabIndex = 0;
 			this.cbCSVSelectMode.Text = "Select mode";
 			this.cbCSVSelectMode.UseVisualStyleBackColor = true;
@@ -844,18 +864,18 @@ namespace SunSpecClient
 			// lblCsvSelectMode
 			// 
 			this.lblCsvSelectMode.ForeColor = System.Drawing.Color.Red;
-			this.lblCsvSelectMode.Location = new System.Drawing.Point(105, 21);
+			this.lblCsvSelectMode.Location = new System.Drawing.Point(110, 21);
 			this.lblCsvSelectMode.Name = "lblCsvSelectMode";
-			this.lblCsvSelectMode.Size = new System.Drawing.Size(205, 15);
+			this.lblCsvSelectMode.Size = new System.Drawing.Size(200, 15);
 			this.lblCsvSelectMode.TabIndex = 1;
-			this.lblCsvSelectMode.Text = "Click values in the tables to log them";
+			this.lblCsvSelectMode.Text = "Click table values to log them";
 			// 
 			// btnCSVAddAll
 			// 
 			this.btnCSVAddAll.Enabled = false;
-			this.btnCSVAddAll.Location = new System.Drawing.Point(8, 44);
+			this.btnCSVAddAll.Location = new System.Drawing.Point(108, 44);
 			this.btnCSVAddAll.Name = "btnCSVAddAll";
-			this.btnCSVAddAll.Size = new System.Drawing.Size(95, 24);
+			this.btnCSVAddAll.Size = new System.Drawing.Size(100, 24);
 			this.btnCSVAddAll.TabIndex = 2;
 			this.btnCSVAddAll.Text = "Add all values";
 			this.btnCSVAddAll.UseVisualStyleBackColor = true;
@@ -864,15 +884,15 @@ namespace SunSpecClient
 			// 
 			// lblCSVNumElem
 			// 
-			this.lblCSVNumElem.Location = new System.Drawing.Point(108, 49);
+			this.lblCSVNumElem.Location = new System.Drawing.Point(8, 49);
 			this.lblCSVNumElem.Name = "lblCSVNumElem";
-			this.lblCSVNumElem.Size = new System.Drawing.Size(48, 15);
+			this.lblCSVNumElem.Size = new System.Drawing.Size(50, 15);
 			this.lblCSVNumElem.TabIndex = 3;
 			this.lblCSVNumElem.Text = "Values";
 			// 
 			// tbCSVNumElem
 			// 
-			this.tbCSVNumElem.Location = new System.Drawing.Point(158, 46);
+			this.tbCSVNumElem.Location = new System.Drawing.Point(60, 46);
 			this.tbCSVNumElem.Name = "tbCSVNumElem";
 			this.tbCSVNumElem.ReadOnly = true;
 			this.tbCSVNumElem.Size = new System.Drawing.Size(40, 20);
@@ -883,9 +903,9 @@ namespace SunSpecClient
 			// 
 			// btnCSVClearList
 			// 
-			this.btnCSVClearList.Location = new System.Drawing.Point(213, 44);
+			this.btnCSVClearList.Location = new System.Drawing.Point(212, 44);
 			this.btnCSVClearList.Name = "btnCSVClearList";
-			this.btnCSVClearList.Size = new System.Drawing.Size(95, 24);
+			this.btnCSVClearList.Size = new System.Drawing.Size(96, 24);
 			this.btnCSVClearList.TabIndex = 5;
 			this.btnCSVClearList.Text = "Clear list";
 			this.btnCSVClearList.UseVisualStyleBackColor = true;
@@ -895,7 +915,7 @@ namespace SunSpecClient
 			// 
 			this.btnCSVStartLogging.Location = new System.Drawing.Point(8, 72);
 			this.btnCSVStartLogging.Name = "btnCSVStartLogging";
-			this.btnCSVStartLogging.Size = new System.Drawing.Size(95, 24);
+			this.btnCSVStartLogging.Size = new System.Drawing.Size(110, 24);
 			this.btnCSVStartLogging.TabIndex = 6;
 			this.btnCSVStartLogging.Text = "Start logging...";
 			this.btnCSVStartLogging.UseVisualStyleBackColor = true;
@@ -903,9 +923,9 @@ namespace SunSpecClient
 			// 
 			// btnCSVStoppLogging
 			// 
-			this.btnCSVStoppLogging.Location = new System.Drawing.Point(108, 72);
+			this.btnCSVStoppLogging.Location = new System.Drawing.Point(122, 72);
 			this.btnCSVStoppLogging.Name = "btnCSVStoppLogging";
-			this.btnCSVStoppLogging.Size = new System.Drawing.Size(95, 24);
+			this.btnCSVStoppLogging.Size = new System.Drawing.Size(100, 24);
 			this.btnCSVStoppLogging.TabIndex = 7;
 			this.btnCSVStoppLogging.Text = "Stop logging";
 			this.btnCSVStoppLogging.UseVisualStyleBackColor = true;
@@ -914,9 +934,9 @@ namespace SunSpecClient
 			// cbCSVLoggingActive
 			// 
 			this.cbCSVLoggingActive.AutoCheck = false;
-			this.cbCSVLoggingActive.Location = new System.Drawing.Point(213, 74);
+			this.cbCSVLoggingActive.Location = new System.Drawing.Point(8, 102);
 			this.cbCSVLoggingActive.Name = "cbCSVLoggingActive";
-			this.cbCSVLoggingActive.Size = new System.Drawing.Size(97, 20);
+			this.cbCSVLoggingActive.Size = new System.Drawing.Size(150, 20);
 			this.cbCSVLoggingActive.TabIndex = 8;
 			this.cbCSVLoggingActive.Text = "Logging active";
 			this.cbCSVLoggingActive.UseVisualStyleBackColor = true;
@@ -939,7 +959,7 @@ namespace SunSpecClient
 			this.gbPreset.Location = new System.Drawing.Point(679, 61);
 			this.gbPreset.Name = "gbPreset";
 			this.gbPreset.Size = new System.Drawing.Size(330, 350);
-			this.gbPreset.TabIndex = 28;
+			this.gbPreset.TabIndex = 30;
 			this.gbPreset.TabStop = false;
 			this.gbPreset.Text = "Preset";
 			// 
@@ -947,7 +967,7 @@ namespace SunSpecClient
 			// 
 			this.cbPresetSelMode.Location = new System.Drawing.Point(8, 18);
 			this.cbPresetSelMode.Name = "cbPresetSelMode";
-			this.cbPresetSelMode.Size = new System.Drawing.Size(95, 20);
+			this.cbPresetSelMode.Size = new System.Drawing.Size(100, 20);
 			this.cbPresetSelMode.TabIndex = 0;
 			this.cbPresetSelMode.Text = "Select mode";
 			this.cbPresetSelMode.UseVisualStyleBackColor = true;
@@ -956,17 +976,17 @@ namespace SunSpecClient
 			// lblPresetSelModeActive
 			// 
 			this.lblPresetSelModeActive.ForeColor = System.Drawing.Color.Red;
-			this.lblPresetSelModeActive.Location = new System.Drawing.Point(105, 21);
+			this.lblPresetSelModeActive.Location = new System.Drawing.Point(110, 21);
 			this.lblPresetSelModeActive.Name = "lblPresetSelModeActive";
-			this.lblPresetSelModeActive.Size = new System.Drawing.Size(217, 15);
+			this.lblPresetSelModeActive.Size = new System.Drawing.Size(212, 15);
 			this.lblPresetSelModeActive.TabIndex = 1;
-			this.lblPresetSelModeActive.Text = "Click values in the tables to add them";
+			this.lblPresetSelModeActive.Text = "Click table values to add them";
 			// 
 			// btnPresetAddModel
 			// 
 			this.btnPresetAddModel.Location = new System.Drawing.Point(8, 44);
 			this.btnPresetAddModel.Name = "btnPresetAddModel";
-			this.btnPresetAddModel.Size = new System.Drawing.Size(105, 24);
+			this.btnPresetAddModel.Size = new System.Drawing.Size(115, 24);
 			this.btnPresetAddModel.TabIndex = 2;
 			this.btnPresetAddModel.Text = "Add whole model";
 			this.btnPresetAddModel.UseVisualStyleBackColor = true;
@@ -974,15 +994,15 @@ namespace SunSpecClient
 			// 
 			// lblPresetNumElem
 			// 
-			this.lblPresetNumElem.Location = new System.Drawing.Point(118, 49);
+			this.lblPresetNumElem.Location = new System.Drawing.Point(127, 49);
 			this.lblPresetNumElem.Name = "lblPresetNumElem";
-			this.lblPresetNumElem.Size = new System.Drawing.Size(48, 15);
+			this.lblPresetNumElem.Size = new System.Drawing.Size(50, 15);
 			this.lblPresetNumElem.TabIndex = 3;
 			this.lblPresetNumElem.Text = "Entries";
 			// 
 			// tbPresetNumElem
 			// 
-			this.tbPresetNumElem.Location = new System.Drawing.Point(168, 46);
+			this.tbPresetNumElem.Location = new System.Drawing.Point(179, 46);
 			this.tbPresetNumElem.Name = "tbPresetNumElem";
 			this.tbPresetNumElem.ReadOnly = true;
 			this.tbPresetNumElem.Size = new System.Drawing.Size(40, 20);
@@ -1109,12 +1129,10 @@ namespace SunSpecClient
 			this.gbCyclReadInterv.Controls.Add(this.lblReadCyclInterval);
 			this.gbCyclReadInterv.Controls.Add(this.nudReadCyclInterval);
 			this.gbCyclReadInterv.Controls.Add(this.lblReadCyclIntervalEinh);
-			this.gbCyclReadInterv.Controls.Add(this.lblReadCyclLed);
-			this.gbCyclReadInterv.Controls.Add(this.cbReadCyclLed);
 			this.gbCyclReadInterv.Location = new System.Drawing.Point(679, 232);
 			this.gbCyclReadInterv.Name = "gbCyclReadInterv";
 			this.gbCyclReadInterv.Size = new System.Drawing.Size(330, 50);
-			this.gbCyclReadInterv.TabIndex = 29;
+			this.gbCyclReadInterv.TabIndex = 31;
 			this.gbCyclReadInterv.TabStop = false;
 			this.gbCyclReadInterv.Text = "Cyclic read";
 			// 
@@ -1122,7 +1140,7 @@ namespace SunSpecClient
 			// 
 			this.lblReadCyclInterval.Location = new System.Drawing.Point(6, 23);
 			this.lblReadCyclInterval.Name = "lblReadCyclInterval";
-			this.lblReadCyclInterval.Size = new System.Drawing.Size(46, 15);
+			this.lblReadCyclInterval.Size = new System.Drawing.Size(56, 15);
 			this.lblReadCyclInterval.TabIndex = 0;
 			this.lblReadCyclInterval.Text = "Interval";
 			// 
@@ -1133,7 +1151,7 @@ namespace SunSpecClient
 			0,
 			0,
 			0});
-			this.nudReadCyclInterval.Location = new System.Drawing.Point(52, 20);
+			this.nudReadCyclInterval.Location = new System.Drawing.Point(62, 20);
 			this.nudReadCyclInterval.Maximum = new decimal(new int[] {
 			60000,
 			0,
@@ -1145,9 +1163,10 @@ namespace SunSpecClient
 			0,
 			0});
 			this.nudReadCyclInterval.Name = "nudReadCyclInterval";
-			this.nudReadCyclInterval.Size = new System.Drawing.Size(64, 20);
+			this.nudReadCyclInterval.Size = new System.Drawing.Size(76, 20);
 			this.nudReadCyclInterval.TabIndex = 1;
 			this.nudReadCyclInterval.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+			this.nudReadCyclInterval.UpDownAlign = System.Windows.Forms.LeftRightAlignment.Left;
 			this.nudReadCyclInterval.Value = new decimal(new int[] {
 			1000,
 			0,
@@ -1157,43 +1176,22 @@ namespace SunSpecClient
 			// 
 			// lblReadCyclIntervalEinh
 			// 
-			this.lblReadCyclIntervalEinh.Location = new System.Drawing.Point(118, 23);
+			this.lblReadCyclIntervalEinh.Location = new System.Drawing.Point(140, 23);
 			this.lblReadCyclIntervalEinh.Name = "lblReadCyclIntervalEinh";
-			this.lblReadCyclIntervalEinh.Size = new System.Drawing.Size(24, 15);
+			this.lblReadCyclIntervalEinh.Size = new System.Drawing.Size(28, 15);
 			this.lblReadCyclIntervalEinh.TabIndex = 2;
 			this.lblReadCyclIntervalEinh.Text = "ms";
-			// 
-			// lblReadCyclLed
-			// 
-			this.lblReadCyclLed.Location = new System.Drawing.Point(146, 23);
-			this.lblReadCyclLed.Name = "lblReadCyclLed";
-			this.lblReadCyclLed.Size = new System.Drawing.Size(36, 15);
-			this.lblReadCyclLed.TabIndex = 3;
-			this.lblReadCyclLed.Text = "Read";
-			// 
-			// cbReadCyclLed
-			// 
-			this.cbReadCyclLed.AutoCheck = false;
-			this.cbReadCyclLed.Location = new System.Drawing.Point(182, 21);
-			this.cbReadCyclLed.Name = "cbReadCyclLed";
-			this.cbReadCyclLed.Size = new System.Drawing.Size(16, 18);
-			this.cbReadCyclLed.TabIndex = 4;
-			this.cbReadCyclLed.TabStop = false;
-			this.cbReadCyclLed.Text = "";
-			this.cbReadCyclLed.UseVisualStyleBackColor = true;
 			// 
 			// gbCyclWriteInterv
 			// 
 			this.gbCyclWriteInterv.Controls.Add(this.lblWriteCyclInterval);
 			this.gbCyclWriteInterv.Controls.Add(this.nudWriteCyclInterval);
 			this.gbCyclWriteInterv.Controls.Add(this.lblWriteCyclIntervalEinh);
-			this.gbCyclWriteInterv.Controls.Add(this.lblWriteCyclLed);
-			this.gbCyclWriteInterv.Controls.Add(this.cbWriteCyclLed);
 			this.gbCyclWriteInterv.Controls.Add(this.cbWriteCyclIntervall);
 			this.gbCyclWriteInterv.Location = new System.Drawing.Point(679, 287);
 			this.gbCyclWriteInterv.Name = "gbCyclWriteInterv";
 			this.gbCyclWriteInterv.Size = new System.Drawing.Size(330, 50);
-			this.gbCyclWriteInterv.TabIndex = 30;
+			this.gbCyclWriteInterv.TabIndex = 32;
 			this.gbCyclWriteInterv.TabStop = false;
 			this.gbCyclWriteInterv.Text = "Cyclic write";
 			// 
@@ -1201,7 +1199,7 @@ namespace SunSpecClient
 			// 
 			this.lblWriteCyclInterval.Location = new System.Drawing.Point(6, 23);
 			this.lblWriteCyclInterval.Name = "lblWriteCyclInterval";
-			this.lblWriteCyclInterval.Size = new System.Drawing.Size(46, 15);
+			this.lblWriteCyclInterval.Size = new System.Drawing.Size(56, 15);
 			this.lblWriteCyclInterval.TabIndex = 0;
 			this.lblWriteCyclInterval.Text = "Interval";
 			// 
@@ -1212,7 +1210,7 @@ namespace SunSpecClient
 			0,
 			0,
 			0});
-			this.nudWriteCyclInterval.Location = new System.Drawing.Point(52, 20);
+			this.nudWriteCyclInterval.Location = new System.Drawing.Point(62, 20);
 			this.nudWriteCyclInterval.Maximum = new decimal(new int[] {
 			60000,
 			0,
@@ -1224,9 +1222,10 @@ namespace SunSpecClient
 			0,
 			0});
 			this.nudWriteCyclInterval.Name = "nudWriteCyclInterval";
-			this.nudWriteCyclInterval.Size = new System.Drawing.Size(64, 20);
+			this.nudWriteCyclInterval.Size = new System.Drawing.Size(76, 20);
 			this.nudWriteCyclInterval.TabIndex = 1;
 			this.nudWriteCyclInterval.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+			this.nudWriteCyclInterval.UpDownAlign = System.Windows.Forms.LeftRightAlignment.Left;
 			this.nudWriteCyclInterval.Value = new decimal(new int[] {
 			1000,
 			0,
@@ -1236,40 +1235,21 @@ namespace SunSpecClient
 			// 
 			// lblWriteCyclIntervalEinh
 			// 
-			this.lblWriteCyclIntervalEinh.Location = new System.Drawing.Point(118, 23);
+			this.lblWriteCyclIntervalEinh.Location = new System.Drawing.Point(140, 23);
 			this.lblWriteCyclIntervalEinh.Name = "lblWriteCyclIntervalEinh";
-			this.lblWriteCyclIntervalEinh.Size = new System.Drawing.Size(24, 15);
+			this.lblWriteCyclIntervalEinh.Size = new System.Drawing.Size(28, 15);
 			this.lblWriteCyclIntervalEinh.TabIndex = 2;
 			this.lblWriteCyclIntervalEinh.Text = "ms";
-			// 
-			// lblWriteCyclLed
-			// 
-			this.lblWriteCyclLed.Location = new System.Drawing.Point(146, 23);
-			this.lblWriteCyclLed.Name = "lblWriteCyclLed";
-			this.lblWriteCyclLed.Size = new System.Drawing.Size(36, 15);
-			this.lblWriteCyclLed.TabIndex = 3;
-			this.lblWriteCyclLed.Text = "Write";
-			// 
-			// cbWriteCyclLed
-			// 
-			this.cbWriteCyclLed.AutoCheck = false;
-			this.cbWriteCyclLed.Location = new System.Drawing.Point(182, 21);
-			this.cbWriteCyclLed.Name = "cbWriteCyclLed";
-			this.cbWriteCyclLed.Size = new System.Drawing.Size(16, 18);
-			this.cbWriteCyclLed.TabIndex = 4;
-			this.cbWriteCyclLed.TabStop = false;
-			this.cbWriteCyclLed.Text = "";
-			this.cbWriteCyclLed.UseVisualStyleBackColor = true;
 			// 
 			// cbWriteCyclIntervall
 			// 
 			this.cbWriteCyclIntervall.Checked = true;
 			this.cbWriteCyclIntervall.CheckState = System.Windows.Forms.CheckState.Checked;
-			this.cbWriteCyclIntervall.Location = new System.Drawing.Point(204, 20);
+			this.cbWriteCyclIntervall.Location = new System.Drawing.Point(176, 20);
 			this.cbWriteCyclIntervall.Name = "cbWriteCyclIntervall";
-			this.cbWriteCyclIntervall.Size = new System.Drawing.Size(122, 20);
-			this.cbWriteCyclIntervall.TabIndex = 5;
-			this.cbWriteCyclIntervall.Text = "Read back (1.5 s)";
+			this.cbWriteCyclIntervall.Size = new System.Drawing.Size(150, 20);
+			this.cbWriteCyclIntervall.TabIndex = 3;
+			this.cbWriteCyclIntervall.Text = "Read back after write";
 			this.cbWriteCyclIntervall.UseVisualStyleBackColor = true;
 			this.cbWriteCyclIntervall.CheckedChanged += new System.EventHandler(this.CyclIntervalValueChanged);
 			// 
@@ -1288,6 +1268,8 @@ namespace SunSpecClient
 			this.gbWrVal.Controls.Add(this.lblWrSunSValUnit);
 			this.gbWrVal.Controls.Add(this.btnWrSunSVal);
 			this.gbWrVal.Controls.Add(this.btnStopWrSunSVal);
+			this.gbWrVal.Controls.Add(this.lblWriteCyclLed);
+			this.gbWrVal.Controls.Add(this.cbWriteCyclLed);
 			this.gbWrVal.Controls.Add(this.cbWriteCyclic);
 			this.gbWrVal.Controls.Add(this.cbWrHexView);
 			this.gbWrVal.Controls.Add(this.lblWrSunSValReturn);
@@ -1295,7 +1277,7 @@ namespace SunSpecClient
 			this.gbWrVal.Location = new System.Drawing.Point(1017, 28);
 			this.gbWrVal.Name = "gbWrVal";
 			this.gbWrVal.Size = new System.Drawing.Size(255, 266);
-			this.gbWrVal.TabIndex = 31;
+			this.gbWrVal.TabIndex = 33;
 			this.gbWrVal.TabStop = false;
 			this.gbWrVal.Text = "Write value";
 			// 
@@ -1356,13 +1338,13 @@ namespace SunSpecClient
 			// 
 			this.lblValWr.Location = new System.Drawing.Point(8, 135);
 			this.lblValWr.Name = "lblValWr";
-			this.lblValWr.Size = new System.Drawing.Size(75, 15);
+			this.lblValWr.Size = new System.Drawing.Size(70, 15);
 			this.lblValWr.TabIndex = 6;
 			this.lblValWr.Text = "Value";
 			// 
 			// lblValWrPre
 			// 
-			this.lblValWrPre.Location = new System.Drawing.Point(85, 135);
+			this.lblValWrPre.Location = new System.Drawing.Point(78, 135);
 			this.lblValWrPre.Name = "lblValWrPre";
 			this.lblValWrPre.Size = new System.Drawing.Size(18, 15);
 			this.lblValWrPre.TabIndex = 7;
@@ -1371,7 +1353,7 @@ namespace SunSpecClient
 			// 
 			// tbWrSunSVal
 			// 
-			this.tbWrSunSVal.Location = new System.Drawing.Point(105, 132);
+			this.tbWrSunSVal.Location = new System.Drawing.Point(98, 132);
 			this.tbWrSunSVal.Maximum = new decimal(new int[] {
 			-1,
 			0,
@@ -1383,24 +1365,25 @@ namespace SunSpecClient
 			0,
 			-2147483648});
 			this.tbWrSunSVal.Name = "tbWrSunSVal";
-			this.tbWrSunSVal.Size = new System.Drawing.Size(100, 20);
+			this.tbWrSunSVal.Size = new System.Drawing.Size(110, 20);
 			this.tbWrSunSVal.TabIndex = 8;
 			this.tbWrSunSVal.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+			this.tbWrSunSVal.UpDownAlign = System.Windows.Forms.LeftRightAlignment.Left;
 			// 
 			// tbWrSunSStr
 			// 
-			this.tbWrSunSStr.Location = new System.Drawing.Point(105, 132);
+			this.tbWrSunSStr.Location = new System.Drawing.Point(98, 132);
 			this.tbWrSunSStr.Name = "tbWrSunSStr";
-			this.tbWrSunSStr.Size = new System.Drawing.Size(100, 20);
+			this.tbWrSunSStr.Size = new System.Drawing.Size(110, 20);
 			this.tbWrSunSStr.TabIndex = 9;
 			this.tbWrSunSStr.Visible = false;
 			// 
 			// lblWrSunSValUnit
 			// 
-			this.lblWrSunSValUnit.Location = new System.Drawing.Point(209, 132);
+			this.lblWrSunSValUnit.Location = new System.Drawing.Point(210, 132);
 			this.lblWrSunSValUnit.Name = "lblWrSunSValUnit";
 			this.lblWrSunSValUnit.ReadOnly = true;
-			this.lblWrSunSValUnit.Size = new System.Drawing.Size(38, 20);
+			this.lblWrSunSValUnit.Size = new System.Drawing.Size(37, 20);
 			this.lblWrSunSValUnit.TabIndex = 10;
 			this.lblWrSunSValUnit.TabStop = false;
 			// 
@@ -1408,7 +1391,7 @@ namespace SunSpecClient
 			// 
 			this.btnWrSunSVal.Location = new System.Drawing.Point(8, 160);
 			this.btnWrSunSVal.Name = "btnWrSunSVal";
-			this.btnWrSunSVal.Size = new System.Drawing.Size(75, 26);
+			this.btnWrSunSVal.Size = new System.Drawing.Size(70, 26);
 			this.btnWrSunSVal.TabIndex = 11;
 			this.btnWrSunSVal.Text = "Write";
 			this.btnWrSunSVal.UseVisualStyleBackColor = true;
@@ -1416,20 +1399,40 @@ namespace SunSpecClient
 			// 
 			// btnStopWrSunSVal
 			// 
-			this.btnStopWrSunSVal.Location = new System.Drawing.Point(89, 160);
+			this.btnStopWrSunSVal.Location = new System.Drawing.Point(82, 160);
 			this.btnStopWrSunSVal.Name = "btnStopWrSunSVal";
-			this.btnStopWrSunSVal.Size = new System.Drawing.Size(75, 26);
+			this.btnStopWrSunSVal.Size = new System.Drawing.Size(70, 26);
 			this.btnStopWrSunSVal.TabIndex = 12;
 			this.btnStopWrSunSVal.Text = "Stop";
 			this.btnStopWrSunSVal.UseVisualStyleBackColor = true;
 			this.btnStopWrSunSVal.Click += new System.EventHandler(this.BtnStopWrSunSValClick);
+			// 
+			// lblWriteCyclLed
+			// 
+			this.lblWriteCyclLed.Location = new System.Drawing.Point(156, 166);
+			this.lblWriteCyclLed.Name = "lblWriteCyclLed";
+			this.lblWriteCyclLed.Size = new System.Drawing.Size(71, 15);
+			this.lblWriteCyclLed.TabIndex = 13;
+			this.lblWriteCyclLed.Text = "Activity";
+			this.lblWriteCyclLed.TextAlign = System.Drawing.ContentAlignment.TopRight;
+			// 
+			// cbWriteCyclLed
+			// 
+			this.cbWriteCyclLed.AutoCheck = false;
+			this.cbWriteCyclLed.Location = new System.Drawing.Point(229, 164);
+			this.cbWriteCyclLed.Name = "cbWriteCyclLed";
+			this.cbWriteCyclLed.Size = new System.Drawing.Size(18, 18);
+			this.cbWriteCyclLed.TabIndex = 14;
+			this.cbWriteCyclLed.TabStop = false;
+			this.cbWriteCyclLed.Text = "";
+			this.cbWriteCyclLed.UseVisualStyleBackColor = true;
 			// 
 			// cbWriteCyclic
 			// 
 			this.cbWriteCyclic.Location = new System.Drawing.Point(8, 192);
 			this.cbWriteCyclic.Name = "cbWriteCyclic";
 			this.cbWriteCyclic.Size = new System.Drawing.Size(239, 20);
-			this.cbWriteCyclic.TabIndex = 13;
+			this.cbWriteCyclic.TabIndex = 15;
 			this.cbWriteCyclic.Text = "Write cyclically";
 			this.cbWriteCyclic.UseVisualStyleBackColor = true;
 			this.cbWriteCyclic.CheckedChanged += new System.EventHandler(this.cbWriteCyclicCheckedChanged);
@@ -1439,7 +1442,7 @@ namespace SunSpecClient
 			this.cbWrHexView.Location = new System.Drawing.Point(8, 214);
 			this.cbWrHexView.Name = "cbWrHexView";
 			this.cbWrHexView.Size = new System.Drawing.Size(239, 20);
-			this.cbWrHexView.TabIndex = 14;
+			this.cbWrHexView.TabIndex = 16;
 			this.cbWrHexView.Text = "Hex view of the read-back value";
 			this.cbWrHexView.UseVisualStyleBackColor = true;
 			// 
@@ -1448,7 +1451,7 @@ namespace SunSpecClient
 			this.lblWrSunSValReturn.Location = new System.Drawing.Point(8, 241);
 			this.lblWrSunSValReturn.Name = "lblWrSunSValReturn";
 			this.lblWrSunSValReturn.Size = new System.Drawing.Size(95, 15);
-			this.lblWrSunSValReturn.TabIndex = 15;
+			this.lblWrSunSValReturn.TabIndex = 17;
 			this.lblWrSunSValReturn.Text = "Read back";
 			this.lblWrSunSValReturn.Visible = false;
 			// 
@@ -1458,7 +1461,7 @@ namespace SunSpecClient
 			this.tbWrSunSValReturn.Name = "tbWrSunSValReturn";
 			this.tbWrSunSValReturn.ReadOnly = true;
 			this.tbWrSunSValReturn.Size = new System.Drawing.Size(142, 20);
-			this.tbWrSunSValReturn.TabIndex = 16;
+			this.tbWrSunSValReturn.TabIndex = 18;
 			this.tbWrSunSValReturn.TabStop = false;
 			this.tbWrSunSValReturn.Visible = false;
 			// 
@@ -1471,7 +1474,7 @@ namespace SunSpecClient
 			this.gbPresetBlockWrite.Location = new System.Drawing.Point(1017, 28);
 			this.gbPresetBlockWrite.Name = "gbPresetBlockWrite";
 			this.gbPresetBlockWrite.Size = new System.Drawing.Size(255, 146);
-			this.gbPresetBlockWrite.TabIndex = 32;
+			this.gbPresetBlockWrite.TabIndex = 34;
 			this.gbPresetBlockWrite.TabStop = false;
 			this.gbPresetBlockWrite.Text = "Preset block write";
 			this.gbPresetBlockWrite.Visible = false;
@@ -1538,7 +1541,7 @@ namespace SunSpecClient
 			this.dataGridView1.RowHeadersVisible = false;
 			this.dataGridView1.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
 			this.dataGridView1.Size = new System.Drawing.Size(255, 230);
-			this.dataGridView1.TabIndex = 33;
+			this.dataGridView1.TabIndex = 35;
 			// 
 			// Column1
 			// 
@@ -1583,7 +1586,7 @@ namespace SunSpecClient
 			this.lblInfo.Location = new System.Drawing.Point(1017, 582);
 			this.lblInfo.Name = "lblInfo";
 			this.lblInfo.Size = new System.Drawing.Size(255, 15);
-			this.lblInfo.TabIndex = 34;
+			this.lblInfo.TabIndex = 36;
 			this.lblInfo.Text = "SunSpec Client";
 			// 
 			// lblAttention
@@ -1593,7 +1596,7 @@ namespace SunSpecClient
 			this.lblAttention.Location = new System.Drawing.Point(1017, 602);
 			this.lblAttention.Name = "lblAttention";
 			this.lblAttention.Size = new System.Drawing.Size(255, 30);
-			this.lblAttention.TabIndex = 35;
+			this.lblAttention.TabIndex = 37;
 			this.lblAttention.Text = "Attention!";
 			// 
 			// btnRegisterSet
@@ -1601,7 +1604,7 @@ namespace SunSpecClient
 			this.btnRegisterSet.Location = new System.Drawing.Point(1017, 640);
 			this.btnRegisterSet.Name = "btnRegisterSet";
 			this.btnRegisterSet.Size = new System.Drawing.Size(170, 26);
-			this.btnRegisterSet.TabIndex = 36;
+			this.btnRegisterSet.TabIndex = 38;
 			this.btnRegisterSet.Text = "Read value set (model 404)";
 			this.btnRegisterSet.UseVisualStyleBackColor = true;
 			this.btnRegisterSet.Click += new System.EventHandler(this.BtnRegisterSetClick);
@@ -1614,7 +1617,7 @@ namespace SunSpecClient
 			this.tbModelHeadline.Name = "tbModelHeadline";
 			this.tbModelHeadline.ReadOnly = true;
 			this.tbModelHeadline.Size = new System.Drawing.Size(665, 20);
-			this.tbModelHeadline.TabIndex = 37;
+			this.tbModelHeadline.TabIndex = 39;
 			this.tbModelHeadline.TabStop = false;
 			// 
 			// tbxSunS
@@ -1628,8 +1631,8 @@ namespace SunSpecClient
 			this.tbxSunS.Name = "tbxSunS";
 			this.tbxSunS.ReadOnly = true;
 			this.tbxSunS.ScrollBars = System.Windows.Forms.ScrollBars.Both;
-			this.tbxSunS.Size = new System.Drawing.Size(800, 488);
-			this.tbxSunS.TabIndex = 38;
+			this.tbxSunS.Size = new System.Drawing.Size(830, 488);
+			this.tbxSunS.TabIndex = 40;
 			this.tbxSunS.TabStop = false;
 			this.tbxSunS.WordWrap = false;
 			// 
@@ -1655,7 +1658,7 @@ namespace SunSpecClient
 			this.dgvFixblock.RowHeadersVisible = false;
 			this.dgvFixblock.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.CellSelect;
 			this.dgvFixblock.Size = new System.Drawing.Size(413, 224);
-			this.dgvFixblock.TabIndex = 39;
+			this.dgvFixblock.TabIndex = 41;
 			this.dgvFixblock.CellClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.DgvFixblockCellClick);
 			this.dgvFixblock.SelectionChanged += new System.EventHandler(this.DgvFixblockSelectionChanged);
 			// 
@@ -1667,7 +1670,7 @@ namespace SunSpecClient
 			this.tbRepeatblock.Name = "tbRepeatblock";
 			this.tbRepeatblock.ReadOnly = true;
 			this.tbRepeatblock.Size = new System.Drawing.Size(413, 20);
-			this.tbRepeatblock.TabIndex = 40;
+			this.tbRepeatblock.TabIndex = 42;
 			this.tbRepeatblock.TabStop = false;
 			// 
 			// dgvRepeatblock
@@ -1692,7 +1695,7 @@ namespace SunSpecClient
 			this.dgvRepeatblock.RowHeadersVisible = false;
 			this.dgvRepeatblock.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.CellSelect;
 			this.dgvRepeatblock.Size = new System.Drawing.Size(905, 250);
-			this.dgvRepeatblock.TabIndex = 41;
+			this.dgvRepeatblock.TabIndex = 43;
 			this.dgvRepeatblock.SelectionChanged += new System.EventHandler(this.DgvRepeatblockSelectionChanged);
 			// 
 			// dataGridViewTextBoxColumn1
@@ -1775,7 +1778,7 @@ namespace SunSpecClient
 			this.gbBGExtensions.Location = new System.Drawing.Point(8, 876);
 			this.gbBGExtensions.Name = "gbBGExtensions";
 			this.gbBGExtensions.Size = new System.Drawing.Size(1264, 80);
-			this.gbBGExtensions.TabIndex = 42;
+			this.gbBGExtensions.TabIndex = 44;
 			this.gbBGExtensions.TabStop = false;
 			this.gbBGExtensions.Text = "BG extensions";
 			// 
@@ -1831,13 +1834,13 @@ namespace SunSpecClient
 			// 
 			this.lblPowOut.Location = new System.Drawing.Point(224, 35);
 			this.lblPowOut.Name = "lblPowOut";
-			this.lblPowOut.Size = new System.Drawing.Size(76, 15);
+			this.lblPowOut.Size = new System.Drawing.Size(84, 15);
 			this.lblPowOut.TabIndex = 5;
 			this.lblPowOut.Text = "Active power";
 			// 
 			// tbWrSunSVal_power
 			// 
-			this.tbWrSunSVal_power.Location = new System.Drawing.Point(300, 32);
+			this.tbWrSunSVal_power.Location = new System.Drawing.Point(308, 32);
 			this.tbWrSunSVal_power.Maximum = new decimal(new int[] {
 			100,
 			0,
@@ -1849,9 +1852,10 @@ namespace SunSpecClient
 			0,
 			-2147483648});
 			this.tbWrSunSVal_power.Name = "tbWrSunSVal_power";
-			this.tbWrSunSVal_power.Size = new System.Drawing.Size(56, 20);
+			this.tbWrSunSVal_power.Size = new System.Drawing.Size(58, 20);
 			this.tbWrSunSVal_power.TabIndex = 6;
 			this.tbWrSunSVal_power.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+			this.tbWrSunSVal_power.UpDownAlign = System.Windows.Forms.LeftRightAlignment.Left;
 			this.tbWrSunSVal_power.Value = new decimal(new int[] {
 			100,
 			0,
@@ -1860,23 +1864,23 @@ namespace SunSpecClient
 			// 
 			// lblPowEinh
 			// 
-			this.lblPowEinh.Location = new System.Drawing.Point(357, 35);
+			this.lblPowEinh.Location = new System.Drawing.Point(367, 35);
 			this.lblPowEinh.Name = "lblPowEinh";
-			this.lblPowEinh.Size = new System.Drawing.Size(16, 15);
+			this.lblPowEinh.Size = new System.Drawing.Size(20, 15);
 			this.lblPowEinh.TabIndex = 7;
 			this.lblPowEinh.Text = "%";
 			// 
 			// lblReactPow
 			// 
-			this.lblReactPow.Location = new System.Drawing.Point(378, 35);
+			this.lblReactPow.Location = new System.Drawing.Point(390, 35);
 			this.lblReactPow.Name = "lblReactPow";
-			this.lblReactPow.Size = new System.Drawing.Size(86, 15);
+			this.lblReactPow.Size = new System.Drawing.Size(98, 15);
 			this.lblReactPow.TabIndex = 8;
 			this.lblReactPow.Text = "Reactive power";
 			// 
 			// tbWrSunSVal_reactPow
 			// 
-			this.tbWrSunSVal_reactPow.Location = new System.Drawing.Point(464, 32);
+			this.tbWrSunSVal_reactPow.Location = new System.Drawing.Point(488, 32);
 			this.tbWrSunSVal_reactPow.Maximum = new decimal(new int[] {
 			100,
 			0,
@@ -1888,15 +1892,16 @@ namespace SunSpecClient
 			0,
 			-2147483648});
 			this.tbWrSunSVal_reactPow.Name = "tbWrSunSVal_reactPow";
-			this.tbWrSunSVal_reactPow.Size = new System.Drawing.Size(56, 20);
+			this.tbWrSunSVal_reactPow.Size = new System.Drawing.Size(58, 20);
 			this.tbWrSunSVal_reactPow.TabIndex = 9;
 			this.tbWrSunSVal_reactPow.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+			this.tbWrSunSVal_reactPow.UpDownAlign = System.Windows.Forms.LeftRightAlignment.Left;
 			// 
 			// lblReactPowEinh
 			// 
-			this.lblReactPowEinh.Location = new System.Drawing.Point(521, 35);
+			this.lblReactPowEinh.Location = new System.Drawing.Point(547, 35);
 			this.lblReactPowEinh.Name = "lblReactPowEinh";
-			this.lblReactPowEinh.Size = new System.Drawing.Size(16, 15);
+			this.lblReactPowEinh.Size = new System.Drawing.Size(20, 15);
 			this.lblReactPowEinh.TabIndex = 10;
 			this.lblReactPowEinh.Text = "%";
 			// 
@@ -1933,7 +1938,7 @@ namespace SunSpecClient
 			// lblBatLim
 			// 
 			this.lblBatLim.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			this.lblBatLim.Location = new System.Drawing.Point(556, 14);
+			this.lblBatLim.Location = new System.Drawing.Point(580, 14);
 			this.lblBatLim.Name = "lblBatLim";
 			this.lblBatLim.Size = new System.Drawing.Size(200, 15);
 			this.lblBatLim.TabIndex = 14;
@@ -1941,7 +1946,7 @@ namespace SunSpecClient
 			// 
 			// lblMinDisChVolt
 			// 
-			this.lblMinDisChVolt.Location = new System.Drawing.Point(556, 35);
+			this.lblMinDisChVolt.Location = new System.Drawing.Point(580, 35);
 			this.lblMinDisChVolt.Name = "lblMinDisChVolt";
 			this.lblMinDisChVolt.Size = new System.Drawing.Size(110, 15);
 			this.lblMinDisChVolt.TabIndex = 15;
@@ -1950,7 +1955,7 @@ namespace SunSpecClient
 			// tbWrSunSVal_min_discharge_voltage
 			// 
 			this.tbWrSunSVal_min_discharge_voltage.DecimalPlaces = 1;
-			this.tbWrSunSVal_min_discharge_voltage.Location = new System.Drawing.Point(666, 32);
+			this.tbWrSunSVal_min_discharge_voltage.Location = new System.Drawing.Point(690, 32);
 			this.tbWrSunSVal_min_discharge_voltage.Maximum = new decimal(new int[] {
 			1500,
 			0,
@@ -1962,13 +1967,14 @@ namespace SunSpecClient
 			0,
 			0});
 			this.tbWrSunSVal_min_discharge_voltage.Name = "tbWrSunSVal_min_discharge_voltage";
-			this.tbWrSunSVal_min_discharge_voltage.Size = new System.Drawing.Size(64, 20);
+			this.tbWrSunSVal_min_discharge_voltage.Size = new System.Drawing.Size(70, 20);
 			this.tbWrSunSVal_min_discharge_voltage.TabIndex = 16;
 			this.tbWrSunSVal_min_discharge_voltage.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+			this.tbWrSunSVal_min_discharge_voltage.UpDownAlign = System.Windows.Forms.LeftRightAlignment.Left;
 			// 
 			// lblMaxChaVolt
 			// 
-			this.lblMaxChaVolt.Location = new System.Drawing.Point(738, 35);
+			this.lblMaxChaVolt.Location = new System.Drawing.Point(768, 35);
 			this.lblMaxChaVolt.Name = "lblMaxChaVolt";
 			this.lblMaxChaVolt.Size = new System.Drawing.Size(100, 15);
 			this.lblMaxChaVolt.TabIndex = 17;
@@ -1977,7 +1983,7 @@ namespace SunSpecClient
 			// tbWrSunSVal_max_charge_voltage
 			// 
 			this.tbWrSunSVal_max_charge_voltage.DecimalPlaces = 1;
-			this.tbWrSunSVal_max_charge_voltage.Location = new System.Drawing.Point(838, 32);
+			this.tbWrSunSVal_max_charge_voltage.Location = new System.Drawing.Point(868, 32);
 			this.tbWrSunSVal_max_charge_voltage.Maximum = new decimal(new int[] {
 			1500,
 			0,
@@ -1989,13 +1995,14 @@ namespace SunSpecClient
 			0,
 			0});
 			this.tbWrSunSVal_max_charge_voltage.Name = "tbWrSunSVal_max_charge_voltage";
-			this.tbWrSunSVal_max_charge_voltage.Size = new System.Drawing.Size(64, 20);
+			this.tbWrSunSVal_max_charge_voltage.Size = new System.Drawing.Size(70, 20);
 			this.tbWrSunSVal_max_charge_voltage.TabIndex = 18;
 			this.tbWrSunSVal_max_charge_voltage.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+			this.tbWrSunSVal_max_charge_voltage.UpDownAlign = System.Windows.Forms.LeftRightAlignment.Left;
 			// 
 			// lblMaxDisChCurr
 			// 
-			this.lblMaxDisChCurr.Location = new System.Drawing.Point(556, 57);
+			this.lblMaxDisChCurr.Location = new System.Drawing.Point(580, 57);
 			this.lblMaxDisChCurr.Name = "lblMaxDisChCurr";
 			this.lblMaxDisChCurr.Size = new System.Drawing.Size(110, 15);
 			this.lblMaxDisChCurr.TabIndex = 19;
@@ -2004,7 +2011,7 @@ namespace SunSpecClient
 			// tbWrSunSVal_max_discharge_current
 			// 
 			this.tbWrSunSVal_max_discharge_current.DecimalPlaces = 1;
-			this.tbWrSunSVal_max_discharge_current.Location = new System.Drawing.Point(666, 54);
+			this.tbWrSunSVal_max_discharge_current.Location = new System.Drawing.Point(690, 54);
 			this.tbWrSunSVal_max_discharge_current.Maximum = new decimal(new int[] {
 			1000,
 			0,
@@ -2016,13 +2023,14 @@ namespace SunSpecClient
 			0,
 			0});
 			this.tbWrSunSVal_max_discharge_current.Name = "tbWrSunSVal_max_discharge_current";
-			this.tbWrSunSVal_max_discharge_current.Size = new System.Drawing.Size(64, 20);
+			this.tbWrSunSVal_max_discharge_current.Size = new System.Drawing.Size(70, 20);
 			this.tbWrSunSVal_max_discharge_current.TabIndex = 20;
 			this.tbWrSunSVal_max_discharge_current.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+			this.tbWrSunSVal_max_discharge_current.UpDownAlign = System.Windows.Forms.LeftRightAlignment.Left;
 			// 
 			// lblMaxChaCurr
 			// 
-			this.lblMaxChaCurr.Location = new System.Drawing.Point(738, 57);
+			this.lblMaxChaCurr.Location = new System.Drawing.Point(768, 57);
 			this.lblMaxChaCurr.Name = "lblMaxChaCurr";
 			this.lblMaxChaCurr.Size = new System.Drawing.Size(100, 15);
 			this.lblMaxChaCurr.TabIndex = 21;
@@ -2031,7 +2039,7 @@ namespace SunSpecClient
 			// tbWrSunSVal_max_charge_current
 			// 
 			this.tbWrSunSVal_max_charge_current.DecimalPlaces = 1;
-			this.tbWrSunSVal_max_charge_current.Location = new System.Drawing.Point(838, 54);
+			this.tbWrSunSVal_max_charge_current.Location = new System.Drawing.Point(868, 54);
 			this.tbWrSunSVal_max_charge_current.Maximum = new decimal(new int[] {
 			1000,
 			0,
@@ -2043,13 +2051,14 @@ namespace SunSpecClient
 			0,
 			0});
 			this.tbWrSunSVal_max_charge_current.Name = "tbWrSunSVal_max_charge_current";
-			this.tbWrSunSVal_max_charge_current.Size = new System.Drawing.Size(64, 20);
+			this.tbWrSunSVal_max_charge_current.Size = new System.Drawing.Size(70, 20);
 			this.tbWrSunSVal_max_charge_current.TabIndex = 22;
 			this.tbWrSunSVal_max_charge_current.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+			this.tbWrSunSVal_max_charge_current.UpDownAlign = System.Windows.Forms.LeftRightAlignment.Left;
 			// 
 			// button_UPDATE_LIMITS
 			// 
-			this.button_UPDATE_LIMITS.Location = new System.Drawing.Point(910, 40);
+			this.button_UPDATE_LIMITS.Location = new System.Drawing.Point(946, 40);
 			this.button_UPDATE_LIMITS.Name = "button_UPDATE_LIMITS";
 			this.button_UPDATE_LIMITS.Size = new System.Drawing.Size(80, 26);
 			this.button_UPDATE_LIMITS.TabIndex = 23;
@@ -2060,7 +2069,7 @@ namespace SunSpecClient
 			// lblWd
 			// 
 			this.lblWd.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			this.lblWd.Location = new System.Drawing.Point(1010, 14);
+			this.lblWd.Location = new System.Drawing.Point(1044, 14);
 			this.lblWd.Name = "lblWd";
 			this.lblWd.Size = new System.Drawing.Size(200, 15);
 			this.lblWd.TabIndex = 24;
@@ -2068,7 +2077,7 @@ namespace SunSpecClient
 			// 
 			// tbWrSunSVal_watchdog
 			// 
-			this.tbWrSunSVal_watchdog.Location = new System.Drawing.Point(1010, 32);
+			this.tbWrSunSVal_watchdog.Location = new System.Drawing.Point(1044, 32);
 			this.tbWrSunSVal_watchdog.Maximum = new decimal(new int[] {
 			65535,
 			0,
@@ -2080,21 +2089,22 @@ namespace SunSpecClient
 			0,
 			0});
 			this.tbWrSunSVal_watchdog.Name = "tbWrSunSVal_watchdog";
-			this.tbWrSunSVal_watchdog.Size = new System.Drawing.Size(70, 20);
+			this.tbWrSunSVal_watchdog.Size = new System.Drawing.Size(76, 20);
 			this.tbWrSunSVal_watchdog.TabIndex = 25;
 			this.tbWrSunSVal_watchdog.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+			this.tbWrSunSVal_watchdog.UpDownAlign = System.Windows.Forms.LeftRightAlignment.Left;
 			// 
 			// lblWd_ms
 			// 
-			this.lblWd_ms.Location = new System.Drawing.Point(1082, 35);
+			this.lblWd_ms.Location = new System.Drawing.Point(1122, 35);
 			this.lblWd_ms.Name = "lblWd_ms";
-			this.lblWd_ms.Size = new System.Drawing.Size(24, 15);
+			this.lblWd_ms.Size = new System.Drawing.Size(28, 15);
 			this.lblWd_ms.TabIndex = 26;
 			this.lblWd_ms.Text = "ms";
 			// 
 			// button_update_watchdog
 			// 
-			this.button_update_watchdog.Location = new System.Drawing.Point(1010, 54);
+			this.button_update_watchdog.Location = new System.Drawing.Point(1044, 54);
 			this.button_update_watchdog.Name = "button_update_watchdog";
 			this.button_update_watchdog.Size = new System.Drawing.Size(100, 22);
 			this.button_update_watchdog.TabIndex = 27;
@@ -2123,13 +2133,15 @@ namespace SunSpecClient
 			this.Controls.Add(this.btnReadStop);
 			this.Controls.Add(this.cbReadCyclic);
 			this.Controls.Add(this.cbViewHex);
-			this.Controls.Add(this.panel2);
 			this.Controls.Add(this.cbShowNiValues);
 			this.Controls.Add(this.cbShowScalefact);
+			this.Controls.Add(this.panel2);
 			this.Controls.Add(this.gbAddr);
 			this.Controls.Add(this.gbDeviceInfo);
 			this.Controls.Add(this.lblTime);
 			this.Controls.Add(this.tbxTime);
+			this.Controls.Add(this.lblReadCyclLed);
+			this.Controls.Add(this.cbReadCyclLed);
 			this.Controls.Add(this.cbCSVLogging);
 			this.Controls.Add(this.cbPreset);
 			this.Controls.Add(this.cbBGExtensions);
