@@ -913,9 +913,10 @@ namespace SunSpecClient
             fullHeight = availHeight - headlineHeight;
 
             // The +2 covers the grid border. The -18 in the width removes part of the row header
-            // width from the natural size.
-            fixHeight = dgvFixblock.Rows.GetRowsHeight(DataGridViewElementStates.None) + dgvFixblock.ColumnHeadersHeight + 2;
-            fixWidth = dgvFixblock.Columns.GetColumnsWidth(DataGridViewElementStates.None) + dgvFixblock.RowHeadersWidth - 18;
+            // width from the natural size. Rows are counted as Visible and the column widths
+            // summed by hand, since Mono's GetRowsHeight(None) and GetColumnsWidth return 0.
+            fixHeight = dgvFixblock.Rows.GetRowsHeight(DataGridViewElementStates.Visible) + dgvFixblock.ColumnHeadersHeight + 2;
+            fixWidth = dgvFixblock.Columns.Cast<DataGridViewColumn>().Sum(c => c.Width) + dgvFixblock.RowHeadersWidth - 18;
 
             // only the fix block table is shown
             if (onlyFixBlock || cbPreset.Checked)
@@ -945,8 +946,8 @@ namespace SunSpecClient
             tbRepeatblock.Visible = true;
             dgvRepeatblock.Visible = true;
 
-            repHeight = dgvRepeatblock.Rows.GetRowsHeight(DataGridViewElementStates.None) + dgvRepeatblock.ColumnHeadersHeight + 2;
-            repWidth = dgvRepeatblock.Columns.GetColumnsWidth(DataGridViewElementStates.None) + dgvRepeatblock.RowHeadersWidth - 18;
+            repHeight = dgvRepeatblock.Rows.GetRowsHeight(DataGridViewElementStates.Visible) + dgvRepeatblock.ColumnHeadersHeight + 2;
+            repWidth = dgvRepeatblock.Columns.Cast<DataGridViewColumn>().Sum(c => c.Width) + dgvRepeatblock.RowHeadersWidth - 18;
 
             tbRepeatblock.Location = new Point(tbRepeatblock.Location.X, dgvFixblock.Location.Y + dgvFixblock.Height + gap);
             dgvRepeatblock.Location = new Point(dgvRepeatblock.Location.X, dgvFixblock.Location.Y + dgvFixblock.Height + headlineHeight + gap);
