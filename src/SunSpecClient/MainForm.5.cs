@@ -306,7 +306,7 @@ namespace SunSpecClient
 									hexViewStartPos++;
 									readStringVal = readStringVal.Substring(hexViewStartPos, readStringVal.Length - hexViewStartPos);
 								}
-								tbWrSunSVal.Value = Convert.ToDecimal(readStringVal);
+								tbWrSunSVal.Value = Convert.ToInt64(readStringVal, 16);
 							}
 							else {
 								// A read-back value outside the box's Minimum and Maximum throws;
@@ -385,7 +385,7 @@ namespace SunSpecClient
                 // Both the numeric and the text form are passed on, so writeVal can use whichever
                 // fits the type.
                 writeRegData.value = (double)this.tbWrSunSVal.Value;
-                writeRegData.valString = tbWrSunSVal.Text;
+                writeRegData.valString = (writeRegData.type == "string") ? tbWrSunSStr.Text : tbWrSunSVal.Text;
 				writeVal(writeRegData);
 
 
@@ -433,7 +433,7 @@ namespace SunSpecClient
 						    hexViewStartPos++;
 						    disStrValue = disStrValue.Substring(hexViewStartPos, disStrValue.Length - hexViewStartPos);
 						}
-						tbWrSunSVal.Value = Convert.ToDecimal(disStrValue);
+						tbWrSunSVal.Value = Convert.ToInt64(disStrValue, 16);
 					}
 					else {
 						tbWrSunSVal.Value = Convert.ToDecimal(disStrValue);

@@ -43,10 +43,9 @@ namespace SunSpecClient
                         if(rbPresetWr.Checked && presetListArr[lasti].isWritable && presetListArr[i].isWritable 
                             || rbPresetWrRd.Checked)
                         {
-                            // A gap counts as a break only when the next address lies more than
-                            // one register past the end of the previous entry. Example: addr 100
-                            // with size 2 followed by addr 103 is still accepted, but 104 is not.
-                            if (presetListArr[lasti].sunsVarAccessData.addr + presetListArr[lasti].sunsVarAccessData.size + 1 < presetListArr[i].sunsVarAccessData.addr)
+                            // Any gap after the end of the previous entry breaks the block.
+                            // Example: addr 100 with size 2 must be followed by addr 102.
+                            if (presetListArr[lasti].sunsVarAccessData.addr + presetListArr[lasti].sunsVarAccessData.size < presetListArr[i].sunsVarAccessData.addr)
                             {
                                 count_notblockstart++;
 
@@ -1167,7 +1166,18 @@ namespace SunSpecClient
 
 		void writeVal(SunSDataTypeInfoClass sunsValProprtties)
 		{
-			
+			// Strings and bitfields are written from their text, the numeric types from value.
+			string valStr = sunsValProprtties.value.ToString();
+			if ((sunsValProprtties.type == "string") || (sunsValProprtties.type == "bitfield16") || (sunsValProprtties.type == "bitfield32"))
+				valStr = sunsValProprtties.valString;
+			try {
+				uint[] regs = getRegArrFromSunsVal(valStr, sunsValProprtties.type, sunsValProprtties.sfValue, sunsValProprtties.size);
+				if (modbusClient.WriteMultipleRegisters(sunsValProprtties.addr, regs) != 0)
+					tbErr.Text = "Write of " + sunsValProprtties.sunsName + " failed: no answer";
+			}
+			catch (Exception ex) {
+				tbErr.Text = "Write of " + sunsValProprtties.sunsName + " failed: " + ex.Message;
+			}
 		}
 
 		/// <summary>

@@ -917,15 +917,15 @@ namespace SunSpecClient
             return lastCharOK;
         }
         /// <summary>
-        /// Same check as above but also allows ',' as the decimal separator. An empty string is
-        /// true.
+        /// Same check as above but also allows ',' and the current culture's decimal separator.
+        /// An empty string is true.
         /// </summary>
         private bool isStringFloat(string ts)
         {
             bool lastCharOK = true;
             foreach (char itm in ts)
             {
-                if (!(Char.IsDigit(itm) || itm == '-' || itm == ','))
+                if (!(Char.IsDigit(itm) || itm == '-' || itm == ',' || System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator.IndexOf(itm) > -1))
                 {
                     lastCharOK = false;
                 }
