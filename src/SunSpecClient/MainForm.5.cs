@@ -497,7 +497,20 @@ namespace SunSpecClient
 		
 		void BtnModbusBasicClick(object sender, EventArgs e)
 		{
-		 	
+			// The main window ignores the connection events while the basic window owns the client.
+			modbusBasicModeActive = true;
+			connectModbus(cbModbusConnIF.SelectedIndex);
+			if ((modbusClient != null) && modbusClient.Connected) {
+				modbusBasic.modbusClient = modbusClient;
+				modbusBasic.connMode = cbModbusConnIF.SelectedIndex;
+				modbusBasic.currIpAddr = txtIpAddressInput.Text;
+				modbusBasic.currPort = txtPortInput.Text;
+				modbusBasic.currUID = txtSlaveAddressInput.Text;
+				modbusBasic.sunsBaseAddr = baseAddr;
+				modbusBasic.ShowDialog();
+				modbusClient.Disconnect();
+			}
+			modbusBasicModeActive = false;
 		}
 		
 		
