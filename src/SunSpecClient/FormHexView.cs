@@ -33,7 +33,16 @@ namespace SunSpecClient
         {
             int horizontalPosition, verticalPosition;
 
-            ScrollAPIs.GetScrollPosition(tbHex.Handle, out horizontalPosition, out verticalPosition);
+            try
+            {
+                ScrollAPIs.GetScrollPosition(tbHex.Handle, out horizontalPosition, out verticalPosition);
+            }
+            catch (EntryPointNotFoundException)
+            {
+                // No user32 scroll API on this host: the dump stays without the sync.
+                scrollTimer.Stop();
+                return;
+            }
 
             if (verticalPosition != posOld)
             {
