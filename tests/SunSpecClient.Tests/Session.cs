@@ -68,7 +68,7 @@ namespace SunSpecClient.Tests
         }
 
         // Runs act on the next open form of type T, from inside its modal loop.
-        public static void WhenOpen<T>(Action<T> act) where T : Form
+        public static void WhenOpen<T>(Action<T> act, string typeName = null) where T : Form
         {
             Timer t = new Timer();
             t.Interval = 50;
@@ -76,7 +76,7 @@ namespace SunSpecClient.Tests
             {
                 foreach (Form f in Application.OpenForms)
                 {
-                    if (f is T && f.Visible)
+                    if (f is T && f.Visible && (typeName == null || f.GetType().Name == typeName))
                     {
                         t.Stop();
                         t.Dispose();
@@ -123,6 +123,23 @@ namespace SunSpecClient.Tests
                 }
             };
             t.Start();
+        }
+
+        // Answers the next file dialog with the given path.
+        public static void AnswerFileDialog(string path)
+        {
+            WhenOpen<Form>(f =>
+            {
+                Button ok = null;
+                foreach (Control c in f.Controls)
+                {
+                    if (c is ComboBox && c.Text.Contains("."))
+                        c.Text = path;
+                    if (c is Button && (c.Text == "Save" || c.Text == "Open"))
+                        ok = (Button)c;
+                }
+                ok.PerformClick();
+            }, "DialogForm");
         }
 
         // Lets the window run its timers until done() holds, for at most the given time.
