@@ -542,6 +542,8 @@ namespace SunSpecClient
 		
 		
 		void DgvFixblockSelectionChanged(object sender, EventArgs e) {
+			if (this.dgvFixblock.CurrentCell == null)
+				return;
 			uint selColumn = (uint)this.dgvFixblock.CurrentCell.ColumnIndex;
 			uint selRow = (uint)this.dgvFixblock.CurrentCell.RowIndex;
 			uint addr = 0;
@@ -661,6 +663,8 @@ namespace SunSpecClient
 		
 		
 		void DgvRepeatblockSelectionChanged(object sender, EventArgs e) {
+			if (this.dgvRepeatblock.CurrentCell == null)
+				return;
 			uint selColumn = (uint)this.dgvRepeatblock.CurrentCell.ColumnIndex;
 			uint selRow = (uint)this.dgvRepeatblock.CurrentCell.RowIndex;
 			uint addr = 0;

@@ -1660,7 +1660,8 @@ namespace SunSpecClient
 			this.dgvFixblock.Size = new System.Drawing.Size(413, 224);
 			this.dgvFixblock.TabIndex = 41;
 			this.dgvFixblock.CellClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.DgvFixblockCellClick);
-			this.dgvFixblock.SelectionChanged += new System.EventHandler(this.DgvFixblockSelectionChanged);
+			// CurrentCellChanged: Mono raises SelectionChanged twice for one click.
+			this.dgvFixblock.CurrentCellChanged += new System.EventHandler(this.DgvFixblockSelectionChanged);
 			// 
 			// tbRepeatblock
 			// 
@@ -1696,7 +1697,7 @@ namespace SunSpecClient
 			this.dgvRepeatblock.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.CellSelect;
 			this.dgvRepeatblock.Size = new System.Drawing.Size(905, 250);
 			this.dgvRepeatblock.TabIndex = 43;
-			this.dgvRepeatblock.SelectionChanged += new System.EventHandler(this.DgvRepeatblockSelectionChanged);
+			this.dgvRepeatblock.CurrentCellChanged += new System.EventHandler(this.DgvRepeatblockSelectionChanged);
 			// 
 			// dataGridViewTextBoxColumn1
 			// 
