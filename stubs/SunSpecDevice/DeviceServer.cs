@@ -146,7 +146,7 @@ namespace SunSpecDevice
         {
             if (pdu.Length < 1) return null;
             int fn = pdu[0];
-            string note = unit == Unit ? "" : unit == 0 ? " (broadcast)" : " (unit " + unit + ", not mine: ignored)";
+            string note = unit == Unit ? "" : unit == 0 ? (fn == 6 || fn == 16 ? " (broadcast)" : " (unit 0)") : " (unit " + unit + ", not mine: ignored)";
             if (unit != Unit && unit != 0) { LogLine(via, unit, fn, "", note); return null; }
             byte[] resp;
             string what;
