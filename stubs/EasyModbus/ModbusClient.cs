@@ -45,9 +45,6 @@ namespace EasyModbus
         private string ipAddress;
         private int port = 502;
         private string serialPortName;
-        private int baudrate = 9600;
-        private Parity parity = Parity.Even;
-        private StopBits stopBits = StopBits.One;
 
         private Socket tcpSocket;
         private Socket udpSocket;
@@ -82,23 +79,11 @@ namespace EasyModbus
             set { unitIdentifier = value; }
         }
 
-        public int Baudrate
-        {
-            get { return baudrate; }
-            set { baudrate = value; }
-        }
+        public int Baudrate { get; set; } = 9600;
 
-        public Parity Parity
-        {
-            get { return parity; }
-            set { parity = value; }
-        }
+        public Parity Parity { get; set; } = Parity.Even;
 
-        public StopBits StopBits
-        {
-            get { return stopBits; }
-            set { stopBits = value; }
-        }
+        public StopBits StopBits { get; set; } = StopBits.One;
 
         public string LogFileFilename
         {
@@ -563,7 +548,7 @@ namespace EasyModbus
             CloseLink();
             if (serialPortName != null)
             {
-                SerialPort port = new SerialPort(serialPortName, baudrate, parity, 8, stopBits);
+                SerialPort port = new SerialPort(serialPortName, Baudrate, Parity, 8, StopBits);
                 port.ReadTimeout = ResponseTimeout;
                 port.WriteTimeout = ResponseTimeout;
                 port.Open();
