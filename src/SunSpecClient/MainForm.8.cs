@@ -288,9 +288,9 @@ namespace SunSpecClient
 			buttonArea.Height -= buttonAdjustment.Height;
 			buttonArea.Width -= buttonAdjustment.Width;
 			ButtonRenderer.DrawButton(graphics, buttonArea, System.Windows.Forms.VisualStyles.PushButtonState.Disabled);
-			if (this.FormattedValue is string)
+			if (formattedValue is string)
 			{
-				TextRenderer.DrawText(graphics, (string)this.FormattedValue, this.DataGridView.Font,
+				TextRenderer.DrawText(graphics, (string)formattedValue, cellStyle.Font,
 					buttonArea, System.Drawing.SystemColors.GrayText);
 			}
 		}
