@@ -39,7 +39,6 @@ namespace SunSpecClient.Tests
             Form = StartProgram();
         }
 
-        // Shows a main window and agrees to the disclaimer as a user does.
         static Session()
         {
             // The settings file goes to a folder of the tests' own.
@@ -48,6 +47,7 @@ namespace SunSpecClient.Tests
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", data);
         }
 
+        // Shows a main window and agrees to the disclaimer as a user does.
         public static MainForm StartProgram()
         {
             MainForm form = new MainForm();
