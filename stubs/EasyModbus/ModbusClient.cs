@@ -27,7 +27,8 @@ namespace EasyModbus
         public delegate void ConnectedChanged(object sender);
 
         /// <summary>
-        /// Raised synchronously on the calling thread after each change of Connected.
+        /// Raised synchronously on the calling thread after each change of Connected and on each
+        /// call of Disconnect, also when no link was up.
         /// </summary>
         public event ConnectedChanged connectedChanged;
 
@@ -122,10 +123,11 @@ namespace EasyModbus
             return true;
         }
 
+        /// <summary>Closes the link and raises connectedChanged, also when no link was up.</summary>
         public void Disconnect()
         {
             CloseLink();
-            SetConnected(false);
+            SetConnected(false, true);
         }
 
         /// <summary>Function 3. Values 0..65535; empty when the link is broken or no answer came.</summary>
@@ -633,9 +635,9 @@ namespace EasyModbus
             }
         }
 
-        private void SetConnected(bool value)
+        private void SetConnected(bool value, bool always = false)
         {
-            if (connected == value)
+            if (connected == value && !always)
             {
                 return;
             }

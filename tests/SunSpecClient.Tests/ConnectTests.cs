@@ -40,6 +40,30 @@ namespace SunSpecClient.Tests
         }
 
         [Fact]
+        public void AFailedConnectLeavesConnectUsable()
+        {
+            using (Session s = new Session())
+            {
+                s.Device.Stop();
+                string report = null;
+                Session.AnswerMessageBox("OK", t => report = t);
+                s.ConnectTcp();
+                Assert.Contains("not ready for connection", report);
+                Assert.True(s.Get<Button>("btnConnect").Enabled);
+                Assert.Equal("Not Connected to Server", s.Get<TextBox>("txtConnectedStatus").Text);
+
+                using (DeviceServer device = new DeviceServer(Session.InverterMap))
+                {
+                    device.Log = null;
+                    device.StartTcp("127.0.0.1", s.Port);
+                    s.Get<Button>("btnConnect").PerformClick();
+                    Assert.Equal("Connected to Server", s.Get<TextBox>("txtConnectedStatus").Text);
+                    Assert.Equal(7, s.Get<DataGridView>("dataGridView1").Rows.Count);
+                }
+            }
+        }
+
+        [Fact]
         public void RtuConnectOverAVirtualLineDiscoversTheModels()
         {
             string dir = Path.Combine(Path.GetTempPath(), "sunspec-rtu-" + Process.GetCurrentProcess().Id);
