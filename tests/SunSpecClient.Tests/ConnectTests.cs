@@ -64,7 +64,7 @@ namespace SunSpecClient.Tests
         }
 
         [Fact]
-        public void RtuConnectOverAVirtualLineDiscoversTheModels()
+        public void RtuConnectsTwiceOverAVirtualLineAndDiscoversTheModels()
         {
             string dir = Path.Combine(Path.GetTempPath(), "sunspec-rtu-" + Process.GetCurrentProcess().Id);
             Directory.CreateDirectory(dir);
@@ -82,19 +82,25 @@ namespace SunSpecClient.Tests
                     connIF.SelectedIndex = connIF.Items.IndexOf("Modbus RTU");
                     ComboBox ports = Priv.Get<ComboBox>(form, "cbbSelectComPort");
                     ports.SelectedIndex = ports.Items.IndexOf(line);
-                    Priv.Get<ComboBox>(form, "cbbParity").SelectedIndex = 2;
+                    // Even parity, the default; the second connect opens the line again.
+                    Priv.Get<ComboBox>(form, "cbbParity").SelectedIndex = 0;
                     Priv.Get<TextBox>(form, "txtSlaveAddressInput").Text = "1";
-                    Priv.Click(form, "BtnConnectClick");
-                    Assert.Equal("Connected to Server", Priv.Get<TextBox>(form, "txtConnectedStatus").Text);
-                    Assert.Equal(7, Priv.Get<DataGridView>(form, "dataGridView1").Rows.Count);
-                    Assert.Equal("ELN-10K-3P", Priv.Get<TextBox>(form, "tbDeviceModel").Text);
-                    Assert.Equal("EL10K3-2301-0042", Priv.Get<TextBox>(form, "tbSerialNum").Text);
-                    Priv.Click(form, "BtnDisconnectClick");
+                    for (int i = 0; i < 2; i++)
+                    {
+                        using (Session.AnswerMessageBox("OK"))
+                            Priv.Click(form, "BtnConnectClick");
+                        Assert.Equal("Connected to Server", Priv.Get<TextBox>(form, "txtConnectedStatus").Text);
+                        Assert.Equal(7, Priv.Get<DataGridView>(form, "dataGridView1").Rows.Count);
+                        Assert.Equal("ELN-10K-3P", Priv.Get<TextBox>(form, "tbDeviceModel").Text);
+                        Assert.Equal("EL10K3-2301-0042", Priv.Get<TextBox>(form, "tbSerialNum").Text);
+                        Priv.Click(form, "BtnDisconnectClick");
+                    }
                 }
             }
             finally
             {
                 socat.Kill();
+                File.Delete(line);
             }
         }
 

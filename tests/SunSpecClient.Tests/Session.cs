@@ -89,8 +89,8 @@ namespace SunSpecClient.Tests
         }
 
         // Answers the next message box with the button whose caption contains answer; returns
-        // the box's text through the callback.
-        public static void AnswerMessageBox(string answer, Action<string> seen = null)
+        // the box's text through the callback. Disposing the timer stops waiting.
+        public static Timer AnswerMessageBox(string answer, Action<string> seen = null)
         {
             Timer t = new Timer();
             t.Interval = 50;
@@ -123,6 +123,7 @@ namespace SunSpecClient.Tests
                 }
             };
             t.Start();
+            return t;
         }
 
         // Answers the next file dialog with the given path.
