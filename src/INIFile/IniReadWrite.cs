@@ -106,8 +106,8 @@ namespace INIFile
                 // Stops at the next section, so an entry is found only inside its own section.
                 if (line.StartsWith("[")) return -1;                // if end of caption is reached then return -1
                 if (Regex.IsMatch(line, "^[ \\t]*[" + CommentCharacters + "]")) continue;   // if comment only continue
-                // Prefix match: looking for "port" also hits "portname=..." if that comes first.
-                if (line.StartsWith(Entry)) return ii;  // if found then return line
+                // The name before '=' must match whole: "port" does not hit "portname=...".
+                if (line.Split('=')[0].Trim() == Entry) return ii;  // if found then return line
             }
 
             return -1;
@@ -133,7 +133,8 @@ namespace INIFile
         }
 
         /// <summary>
-        /// Returns an empty string both when the entry is missing and when it has no '='.
+        /// Returns an empty string both when the entry is missing and when it has no '='. A
+        /// trailing comment after the value is not part of it.
         /// </summary>
         public string getValue(string Caption, string Entry, bool CaseSensitive)
         {
@@ -143,7 +144,9 @@ namespace INIFile
             int idx = lines[line].IndexOf("=");
             if (idx < 0) return "";
 
-            return lines[line].Substring(idx+1).Trim();
+            string value = lines[line].Substring(idx+1);
+            int comment = value.IndexOfAny(CommentCharacters.ToCharArray());
+            return ((comment < 0) ? value : value.Substring(0, comment)).Trim();
         }
 
         /// <summary>
@@ -186,7 +189,7 @@ namespace INIFile
                 {
                     // Drops only the first comment character; "#;x=1" leaves ";x=1".
                     string e = line.Substring(1).Trim();
-                    if (e.StartsWith(Entry))
+                    if (e.Split('=')[0].Trim() == Entry)
                     {
                         int idx = e.IndexOf("=");
                         if (idx > 0 && Value == e.Substring(idx + 1).Trim())
@@ -199,7 +202,7 @@ namespace INIFile
                 }
                 else
                 {
-                    if (line.StartsWith(Entry))
+                    if (line.Split('=')[0].Trim() == Entry)
                     {
                         lines[ii] = Entry + "=" + Value;
                         return true;
@@ -285,7 +288,7 @@ namespace INIFile
 
         /// <summary>
         /// Section and entry names become XML element names, so names that are invalid in XML make
-        /// CreateElement throw; values are parsed as XML markup, not escaped.
+        /// CreateElement throw; values are stored as text, so '&' and '<' are escaped.
         /// </summary>
         public XmlDocument exportToXml()
         {
@@ -309,7 +312,7 @@ namespace INIFile
                 else if (entry.Success)
                 {
                     XmlElement elConf = Ret.CreateElement(entry.Groups["entry"].Value.Trim());
-                    elConf.InnerXml = entry.Groups["value"].Value.Trim();
+                    elConf.InnerText = entry.Groups["value"].Value.Trim();
                     // Entries before the first section go directly under the root element.
                     if (currCaption == null)
                         Conf.AppendChild(elConf);
