@@ -208,9 +208,14 @@ namespace SunSpecClient
 				isConnected = modbusClient.Connect(true);
 				
 				if(isConnected) {
-					// Two registers hold four characters; "SunS" there marks a SunSpec device.
-					responseUInt32 = modbusClient.ReadHoldingRegisters(sunsBaseAddr, 2);
-					deviceId = ModbusClient.ConvertRegistersToString(responseUInt32, 0, 4, ModbusClient.RegisterOrder.LowHigh);
+					// Two registers hold four characters; "SunS" there marks a SunSpec device. A
+					// device that refuses the read is a plain Modbus device.
+					try {
+						responseUInt32 = modbusClient.ReadHoldingRegisters(sunsBaseAddr, 2);
+						deviceId = ModbusClient.ConvertRegistersToString(responseUInt32, 0, 4, ModbusClient.RegisterOrder.LowHigh);
+					} catch (ModbusException) {
+						deviceId = "";
+					}
 					
 					if(deviceId == "SunS") {
 						// Offsets count from the marker: with sunsBaseAddr 40000 the name is read

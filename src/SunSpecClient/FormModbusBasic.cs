@@ -199,7 +199,14 @@ namespace SunSpecClient
 					// their 16-bit two's complement form, so -1 is sent as 65535 (0xFFFF) and
 					// -32768 as 32768 (0x8000).
 					modbusErrCode = modbusClient.WriteSingleRegister((uint)nudRegister.Value, (uint)((int)nudWrValue.Value & 0xFFFF));
-				
+				}
+				catch (Exception pEx)
+				{
+					MessageBox.Show("ERROR: " + pEx.Message);
+				}
+				finally
+				{
+					// Restored also after a failed request.
 					if (cbUDP.Checked == true)
 					{
 						modbusClient.UDPFlag = false;
@@ -207,10 +214,6 @@ namespace SunSpecClient
 						
 						modbusClient.unitIdentifier = bcastUID;
 					}
-				}
-				catch (Exception pEx)
-				{
-					MessageBox.Show("ERROR: " + pEx.Message);
 				}
 			}
 			else
@@ -260,7 +263,14 @@ namespace SunSpecClient
 						rdRegVal = register[0] & 0xFFFF;	// no negative values allowed, it's UINT16
 						tbRdValue.Text = rdRegVal.ToString() + " (0x" + Convert.ToString(rdRegVal, 16).ToUpper() + ")";
 					}
-				
+				}
+				catch (Exception pEx)
+				{
+					MessageBox.Show("ERROR: " + pEx.Message);
+				}
+				finally
+				{
+					// Restored also after a failed request.
 					if (cbUDP.Checked == true)
 					{
 						modbusClient.UDPFlag = false;
@@ -268,10 +278,6 @@ namespace SunSpecClient
 						
 						modbusClient.unitIdentifier = bcastUID;
 					}
-				}
-				catch (Exception pEx)
-				{
-					MessageBox.Show("ERROR: " + pEx.Message);
 				}
 			}
 			else

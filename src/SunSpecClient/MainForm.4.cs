@@ -427,8 +427,11 @@ namespace SunSpecClient
                 string modbusErrMsg = exMes.Message;
                 MessageBox.Show("Modbus server in the inverter is currently not ready for connection or Modbus access is disabled in the inverter.", "Unable to connect to Server", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 // If the constructor itself threw, modbusClient still refers to the previous
-                // client or null, so this call acts on that object.
-                modbusClient.Disconnect();
+                // client or null; a client whose input failed before it was wired raises no
+                // event. So the controls are reset directly, as in disconnectDevice.
+                if (modbusClient != null)
+                    modbusClient.Disconnect();
+                UpdateConnectedChanged(modbusClient);
             }
         }
 
@@ -443,7 +446,7 @@ namespace SunSpecClient
             // mode alone.
             if (!modbusBasicModeActive)
             {
-                if (modbusClient.Connected == true)		// Update the connected state and controls related to the connected state.
+                if ((modbusClient != null) && (modbusClient.Connected == true))		// Update the connected state and controls related to the connected state.
                 {
                     lblAttention.Visible = false;
                     gbConnection.Enabled = false;

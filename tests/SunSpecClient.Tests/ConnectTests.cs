@@ -44,6 +44,17 @@ namespace SunSpecClient.Tests
         {
             using (Session s = new Session())
             {
+                // A port or slave ID that is no number, before and after a client was made.
+                s.Get<TextBox>("txtPortInput").Text = "port";
+                using (Session.AnswerMessageBox("OK"))
+                    Priv.Click(s.Form, "BtnConnectClick");
+                Assert.True(s.Get<Button>("btnConnect").Enabled);
+                s.Get<TextBox>("txtPortInput").Text = s.Port.ToString();
+                s.Get<TextBox>("txtSlaveAddressInput").Text = "id";
+                using (Session.AnswerMessageBox("OK"))
+                    Priv.Click(s.Form, "BtnConnectClick");
+                Assert.True(s.Get<Button>("btnConnect").Enabled);
+
                 s.Device.Stop();
                 string report = null;
                 Session.AnswerMessageBox("OK", t => report = t);
@@ -148,9 +159,13 @@ namespace SunSpecClient.Tests
         {
             using (Session s = new Session())
             using (DeviceServer plain = new DeviceServer("40000 1 2 3 4\n"))
+            using (DeviceServer other = new DeviceServer("100 1 2\n"))
             {
                 plain.Log = null;
                 plain.StartTcp("127.0.0.2", s.Port);
+                // Answers the read at 40000 with an exception, as a plain Modbus device does.
+                other.Log = null;
+                other.StartTcp("127.0.0.3", s.Port);
                 string[][] found = null;
                 string result = null;
                 Session.WhenOpen<FormDeviceScan>(scan =>
@@ -170,10 +185,11 @@ namespace SunSpecClient.Tests
                 s.Get<TextBox>("txtIpAddressInput").Text = "127.0.0.9";
                 s.Get<TextBox>("txtPortInput").Text = s.Port.ToString();
                 Priv.Click(s.Form, "BtnDevScanClick");
-                Assert.Equal("Found 1 SunSpec devices and 1 Modbus devices", result);
+                Assert.Equal("Found 1 SunSpec devices and 2 Modbus devices", result);
                 Assert.Equal(new[] { "127.0.0.1", "ELN-10K-3P", "EL10K3-2301-0042" }, found[0]);
                 Assert.Equal(new[] { "127.0.0.2", "Modbus device", "" }, found[1]);
-                Assert.Equal(2, found.Length);
+                Assert.Equal(new[] { "127.0.0.3", "Modbus device", "" }, found[2]);
+                Assert.Equal(3, found.Length);
                 Assert.Equal("127.0.0.1", s.Get<TextBox>("txtIpAddressInput").Text);
             }
         }

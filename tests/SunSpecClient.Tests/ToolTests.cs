@@ -13,6 +13,7 @@ namespace SunSpecClient.Tests
                 s.Get<TextBox>("txtIpAddressInput").Text = "127.0.0.1";
                 s.Get<TextBox>("txtPortInput").Text = s.Port.ToString();
                 string holding = null, input = null, udp = null;
+                bool restored = false;
                 Session.WhenOpen<FormModbusBasic>(f =>
                 {
                     TextBox read = Priv.Get<TextBox>(f, "tbRdValue");
@@ -28,6 +29,12 @@ namespace SunSpecClient.Tests
                     Priv.Get<CheckBox>(f, "cbUDP").Checked = true;
                     Priv.Click(f, "BtnReadSingleHoldRegClick");
                     udp = read.Text;
+                    // A UDP read the device refuses leaves the unit and the flags as they were.
+                    Priv.Get<NumericUpDown>(f, "nudRegister").Value = 39000;
+                    using (Session.AnswerMessageBox("OK"))
+                        Priv.Click(f, "BtnReadSingleHoldRegClick");
+                    EasyModbus.ModbusClient client = Priv.Get<EasyModbus.ModbusClient>(f, "modbusClient");
+                    restored = client.unitIdentifier == 1 && !client.broadcastFlag;
                     Priv.Get<CheckBox>(f, "cbUDP").Checked = false;
                     Priv.Click(f, "BtnCloseClick");
                 });
@@ -36,6 +43,7 @@ namespace SunSpecClient.Tests
                 Assert.Equal("4998 (0x1386)", input);
                 Assert.Equal(777, s.Device[40187]);
                 Assert.Equal("777 (0x309)", udp);
+                Assert.True(restored);
                 Assert.False(Priv.Get<EasyModbus.ModbusClient>(s.Form, "modbusClient").Connected);
                 Assert.False(Priv.Get<bool>(s.Form, "modbusBasicModeActive"));
                 Assert.Equal("Not Connected to Server", s.Get<TextBox>("txtConnectedStatus").Text);
