@@ -327,9 +327,10 @@ namespace SunSpecClient
             {
                 INIFile.IniReadWrite ini = new INIFile.IniReadWrite(iniFileName);
 
-                // A missing or non-numeric Mode value throws here, outside any try block, and
-                // aborts form construction.
-                cbModbusConnIF.SelectedIndex = Convert.ToInt32(ini.getValue("SunSpecClientSetting", "Mode", true));
+                // A missing or non-numeric Mode, or the serial mode on a machine whose list has no
+                // serial entry, falls back to the first entry.
+                int mode;
+                cbModbusConnIF.SelectedIndex = (int.TryParse(ini.getValue("SunSpecClientSetting", "Mode", true), out mode) && (mode >= 0) && (mode < cbModbusConnIF.Items.Count)) ? mode : 0;
                 if (cbModbusConnIF.SelectedIndex == 0)
                 {
                     btnDevScan.Visible = true;
@@ -518,9 +519,9 @@ namespace SunSpecClient
                        for (i = 0; i < valStr.Length; i++) {
                            b[i] = (byte)valStr[i];
                        }
-                       // This terminator needs one free byte after the text. Input of size*2
-                       // characters or more indexes past the buffer and throws.
-                       b[i] = 0; // string end
+                       // Text that fills all size*2 bytes goes without a terminator.
+                       if (i < b.Length)
+                           b[i] = 0; // string end
                        for (i = 0; i < size; i++) {
                            res[i]  = (uint)(b[i*2]   << 8);
                            res[i] |= (uint)(b[i*2+1]     );
@@ -559,8 +560,15 @@ namespace SunSpecClient
                      }
                      break;
                 
-                case "int32":
                 case "float32":
+                     // The IEEE 754 bits of the unscaled value, high word first, as
+                     // getFLOAT32from2Registers reads them back.
+                     res = new uint[2];
+                     uint f32 = BitConverter.ToUInt32(BitConverter.GetBytes((float)wVal), 0);
+                     res[0] = (f32 & 0xffff0000) >> 16;
+                     res[1] = (f32 & 0x0000ffff);
+                     break;
+                case "int32":
                      res = new uint[2];
                      wVal2 = (wVal/sfVal); 
                      if (wVal2 >= 0) {
@@ -584,10 +592,9 @@ namespace SunSpecClient
                 case "uint32":
                      res = new uint[2];
                      wVal2 = (wVal/sfVal); 
-                     // The direct cast truncates the fraction instead of rounding like the other
-                     // cases. Negative or too-large doubles give an unspecified uint rather than
-                     // an exception.
-                     uint  v = (uint)(wVal2);
+                     // Rounded like the other cases, so 2.3 / 0.1 = 22.999... gives 23. Negative
+                     // or too-large doubles give an unspecified uint rather than an exception.
+                     uint  v = (uint)Math.Round(wVal2);
                      res[0] = (v & 0xffff0000) >> 16;
                      res[1] = (v & 0x0000ffff);
                      break;
@@ -666,7 +673,7 @@ namespace SunSpecClient
                 {
                     // int.Parse throws on non-digit text such as "1a", so callers must expect a
                     // FormatException as well as false. A sign character passes the length check,
-                    // so "-1" parses to -1, and -1 is not greater than 255.
+                    // so "-1" parses to -1 and is refused below.
                     tempInt = int.Parse(item);
                 }
                 else
@@ -674,7 +681,7 @@ namespace SunSpecClient
                     return false;
                 }
 
-                if (tempInt > bMax)
+                if ((tempInt > bMax) || (tempInt < 0))
                 {
                     return false;
                 }

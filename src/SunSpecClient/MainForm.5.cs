@@ -231,7 +231,8 @@ namespace SunSpecClient
 								}
 								else if (writeRegData.type == "float32")
 								{
-									tbWrSunSVal.Minimum = Convert.ToDecimal(Single.MinValue);
+									// The float range exceeds decimal's, so the box takes decimal's.
+									tbWrSunSVal.Minimum = Decimal.MinValue;
                                 }
 								else
 								{
@@ -239,7 +240,7 @@ namespace SunSpecClient
 								}
 								if (writeRegData.type == "float32")
 								{
-									tbWrSunSVal.Maximum = Convert.ToDecimal(Single.MaxValue);
+									tbWrSunSVal.Maximum = Decimal.MaxValue;
 								}
 								else
 								{
@@ -257,7 +258,7 @@ namespace SunSpecClient
 									// Decimal places are counted from the scale factor's text in
 									// the current culture, so 0.001 gives 3. The current culture's
 									// decimal separator is used because ToString formats with it.
-									string strScaleFactor = writeRegData.sfValue.ToString();
+									string strScaleFactor = writeRegData.sfValue.ToString("0.##########");
 
 									if(strScaleFactor.IndexOf(separatorNumberDecimalString) > -1)
 									{
@@ -329,7 +330,7 @@ namespace SunSpecClient
 								 (writeRegData.type == "uint32") || (writeRegData.type == "int32") || 
 								 (writeRegData.type == "enum16") || (writeRegData.type == "float32") || 
 								 (writeRegData.type == "string") || (writeRegData.type == "bitfield16") ||
-								 (writeRegData.type == "bitfield16") ){
+								 (writeRegData.type == "bitfield32") ){
 								tbWrSunSStr.Enabled = true;
 								tbWrSunSVal.Enabled = true;
 								btnWrSunSVal.Enabled = true;
@@ -426,6 +427,9 @@ namespace SunSpecClient
 
                     if (valueNotImpl || (writeRegData.type == "string")) {
 						tbWrSunSStr.Text = disStrValue;
+					}
+					else if (readBackData.Length == 0) {
+						// Nothing was read back: the number box keeps the value written.
 					}
 					else if ((writeRegData.type == "bitfield16") || (writeRegData.type == "bitfield32")) {
 						hexViewStartPos = disStrValue.IndexOf('x');
@@ -601,20 +605,21 @@ namespace SunSpecClient
 			double  currPresetSF = 1;
 
 			// Column 3 acts as a per-row write trigger only while presetReadStatus is 3.
-			if (e.ColumnIndex == 3 && presetReadStatus == 3) {
+			if (e.ColumnIndex == 3 && e.RowIndex >= 0 && presetReadStatus == 3) {
 				DataGridViewRow row = dgvFixblock.Rows[e.RowIndex];
 
 				// Non-writable rows may still be written when the block write mode with read-back
 				// is selected.
 				if (presetListArr[e.RowIndex].isWritable || (gbPresetBlockWrite.Visible && rbPresetWrRd.Checked)) {
 					cellValue = row.Cells[4].Value.ToString();
-					// Non-numeric cell text is sent as a string with a numeric value of 0.
+					// The cell text is always passed on as the string; non-numeric text has a
+					// numeric value of 0.
+					presetListArr[e.RowIndex].sunsVarAccessData.valString = cellValue;
 					if (isStringFloat(cellValue)) {
 					    presetListArr[e.RowIndex].sunsVarAccessData.value = Convert.ToDouble(cellValue);
 					}
 					else {
 						presetListArr[e.RowIndex].sunsVarAccessData.value = 0;
-						presetListArr[e.RowIndex].sunsVarAccessData.valString = cellValue;
 					}
 					// SF wr: read from device
 					uint currPresetSFAddr = presetListArr[e.RowIndex].sunsVarAccessData.sfAddr;

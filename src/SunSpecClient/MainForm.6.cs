@@ -23,6 +23,7 @@ namespace SunSpecClient
             int lasti = 0;
             int count_notblockstart = 0;
             int idx_lastblockelem = 0;
+            int idx_firstblockelem = 0;
             bool isContiguous = false;
             int elem_update=0;
 
@@ -30,6 +31,10 @@ namespace SunSpecClient
             {
                 if (presetListPtr > 1)
                 {
+                    // In write-only mode the block starts at the first writable entry.
+                    while (rbPresetWr.Checked && (lasti < presetListPtr - 1) && !presetListArr[lasti].isWritable)
+                        lasti++;
+                    idx_firstblockelem = idx_lastblockelem = lasti;
                     // Each element is compared with the last element that took part, so in
                     // write-only mode non-writable entries are skipped and do not break the chain.
                     for (i = 1; i < presetListPtr; i++)
@@ -56,18 +61,18 @@ namespace SunSpecClient
                     }
 
 
-                    // The length runs from the first list entry's address to the end of the last
-                    // participating entry. Example: first at 100, last at 110 with size 2 gives
+                    // The length runs from the first participating entry's address to the end of the
+                    // last one. Example: first at 100, last at 110 with size 2 gives
                     // 110 - 100 + 2 = 12.
                     presetBlockLength = presetListArr[idx_lastblockelem].sunsVarAccessData.addr -
-                        presetListArr[0].sunsVarAccessData.addr + presetListArr[idx_lastblockelem].sunsVarAccessData.size;
+                        presetListArr[idx_firstblockelem].sunsVarAccessData.addr + presetListArr[idx_lastblockelem].sunsVarAccessData.size;
 
                     // A single register (length 1) is never treated as a block, even when it is
                     // contiguous.
                     if (count_notblockstart == 0 && elem_update >0  && presetBlockLength >1)
                     {
                         isContiguous = true;
-                        presetBlockStartAddr = presetListArr[0].sunsVarAccessData.addr;
+                        presetBlockStartAddr = presetListArr[idx_firstblockelem].sunsVarAccessData.addr;
 
                     }
                     else
@@ -314,9 +319,9 @@ namespace SunSpecClient
                        modelAllDataCurrMod[i].blockIndex, modelAllDataCurrMod[i].isWritable);
                 }
             }
-            // This toggles on every click, whether or not entries were added above, and reads
-            // modelAllDataCurrMod[0] even when that array is empty.
-            if (!presetOnlyOneModel)
+            // This toggles on every click, whether or not entries were added above; it is set
+            // only while model data with at least one entry was read.
+            if (!presetOnlyOneModel && (modelAllDataCurrMod != null) && (modelAllDataCurrMod.Length > 0))
             {
                 presetOnlyOneModel = true;
                 presetOnlyOneModelDid = modelAllDataCurrMod[0].modelDID;
@@ -350,12 +355,15 @@ namespace SunSpecClient
                 while ((tmpStr = sr.ReadLine()) != null)
                 {
                     strArr = tmpStr.Split(';');
-                    // Only lines with exactly five ';'-separated fields are loaded
-                    // (id;name;fieldType;blockIndex;writable); other lines are skipped.
-                    if (strArr.Length == 5)
+                    // Only lines with exactly five ';'-separated fields, the third and fourth
+                    // numbers, are loaded (id;name;fieldType;blockIndex;writable); other lines
+                    // are skipped.
+                    int fieldType;
+                    uint blockIndex;
+                    if ((strArr.Length == 5) && int.TryParse(strArr[2], out fieldType) && uint.TryParse(strArr[3], out blockIndex))
                     {
-                        presetListAddEntry(strArr[0], strArr[1], System.Convert.ToInt32(strArr[2]),
-                            System.Convert.ToUInt32(strArr[3]), strArr[4] == "0" ? false : true);
+                        presetListAddEntry(strArr[0], strArr[1], fieldType,
+                            blockIndex, strArr[4] == "0" ? false : true);
                     }
              
                 }
@@ -593,11 +601,10 @@ namespace SunSpecClient
                         strVal = "";
                         uVal = presetListArr[i].sunsVarAccessData.addr;
                         stat = presetListArr[i].sunsVarAccessData.size;
-                        // ReadRegisters returns an empty array on failure. The loop below still
-                        // indexes readData up to stat, so the value list stays aligned with the
-                        // grid rows.
+                        // ReadRegisters returns an empty array on failure; the value then stays
+                        // "0x????" and the failure is reported after the loop.
                         readData = ReadRegisters(uVal, stat);
-                        for (j = 0; j < stat; j++)
+                        for (j = 0; j < readData.Length; j++)
                         {
                             presetRegBlockTmp.Add( readData[j]);
                         }
@@ -627,6 +634,8 @@ namespace SunSpecClient
                         {
                             //In case of Scalefactor output must absolutely NOT be scaled
                             case "sunssf":
+                                if (readData.Length == 0)
+                                    break;
                                 //Value not implemented
                                 uVal = readData[0] & 0xFFFF;
                                 // 0x8000 is the standard "not implemented" marker for a scale
@@ -692,10 +701,21 @@ namespace SunSpecClient
                                 break;
                             case "acc32":
                             case "acc64":
+                                if (readData.Length == 0)
+                                    break;
                                 if (presetListArr[i].sunsVarAccessData.sfAddr != 0)
                                 {
                                     sfReadData = ReadRegisters(presetListArr[i].sunsVarAccessData.sfAddr, 1);
-                                    sf = getScaleFactor(sfReadData[0], "Scalefactor in preset", 0, ref sfi);
+                                    if (sfReadData.Length > 0)
+                                    {
+                                        sf = getScaleFactor(sfReadData[0], "Scalefactor in preset", 0, ref sfi);
+                                    }
+                                    else
+                                    {
+                                        sf = 1;
+                                        sfi = 0;
+                                        ConnectionError = true;
+                                    }
                                 }
                                 else
                                 {
@@ -899,7 +919,7 @@ namespace SunSpecClient
             stopW.Start();
 
             // The extra pass writes the remainder. When the length is an exact multiple of 120,
-            // that last write has zero registers.
+            // there is none and nothing more is sent.
             actLen++; //add one to complete last block
             for (i = 0; i < actLen; i++)
             {
@@ -909,7 +929,8 @@ namespace SunSpecClient
                     Array.Copy(presetRegisterBlock, (int)addOf, writeData, 0, (int)j);
                     // This writes to presetBlockStartAddr, which is 0 when the list was not found
                     // contiguous, and retVal is never checked.
-                    retVal += modbusClient.WriteMultipleRegisters(actAddr, writeData);
+                    if (j > 0)
+                        retVal += modbusClient.WriteMultipleRegisters(actAddr, writeData);
                 }
                 else
                 {

@@ -303,9 +303,8 @@ namespace SunSpecClient {
 
       if (valType == "string") {
         Retval = true;
-        // A string counts as not implemented when every register except the last is 0; the last
-        // register is never checked.
-        for (i = 0; i < (regArr.Length - 1); i++) {
+        // A string counts as not implemented when every register is 0.
+        for (i = 0; i < regArr.Length; i++) {
           if (regArr[i] != 0)
             Retval = false;
         }
@@ -357,8 +356,8 @@ namespace SunSpecClient {
           if (end > -1) {
             sunsValProprtties.valString = retstr.Substring(0, end);
           } else {
-            // Without a NUL, the text keeps size * 2 - 1 characters, as the write box's MaxLength.
-            sunsValProprtties.valString = retstr.Substring(0, ((int)sunsValProprtties.size * 2 - 1));
+            // Without a NUL, the text fills all size * 2 characters.
+            sunsValProprtties.valString = retstr.Substring(0, ((int)sunsValProprtties.size * 2));
           }
           char[] charsToTrim = { ' ' };
           // Trailing spaces are trimmed for display only after valString has been stored.
@@ -377,6 +376,9 @@ namespace SunSpecClient {
           } else if (sunsValProprtties.type == "float32") {
             // float32 is taken as is; sfValue is not applied.
             sunsValProprtties.value = (double)getFLOAT32from2Registers((rdData[0] & (uint)0xffff), (rdData[1] & (uint)0xffff));
+          } else if (sunsValProprtties.type == "int32") {
+            // Signed: 0xFFFF and 0xFFFE give -2.
+            sunsValProprtties.value = (double)(int)(((rdData[0] & (uint)0xffff) << 16) + (rdData[1] & (uint)0xffff));
           } else {
             // Other two-register values are joined high word first as unsigned and not scaled,
             // e.g. 0x0001 and 0x0002 give 65538.

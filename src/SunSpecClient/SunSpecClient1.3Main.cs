@@ -383,11 +383,12 @@ namespace SunSpecClient
                                         {
                                             dgvFixblock.Rows.Add(fixblocks);
                                         }
-                                        else
+                                        else if (fixBlockRowsCnt < dgvFixblock.Rows.Count)
                                         {
                                             // On repeat reads the existing row at the running
-                                            // counter is overwritten. This only lines up if the
-                                            // same rows pass the n.i. filter as on the first read.
+                                            // counter is overwritten. If other rows pass the n.i.
+                                            // filter than on the first read, the tables are built
+                                            // anew below.
                                             DataGridViewRow fixRow = dgvFixblock.Rows[fixBlockRowsCnt];
                                             for (int cIx = 0; cIx < 3; cIx++)
                                                 fixRow.Cells[cIx].Value = fixblocks[cIx];
@@ -429,7 +430,7 @@ namespace SunSpecClient
                                             {
                                                 dgvFixblock.Rows.Add(fixblocks);
                                             }
-                                            else
+                                            else if (fixBlockRowsCnt < dgvFixblock.Rows.Count)
                                             {
                                                 DataGridViewRow fixRow = dgvFixblock.Rows[fixBlockRowsCnt];
                                                 for (int cIx = 0; cIx < 3; cIx++)
@@ -467,7 +468,7 @@ namespace SunSpecClient
                                             {
                                                 dgvRepeatblock.Rows.Add(repblocks);
                                             }
-                                            else
+                                            else if (repBlockRowsCnt < dgvRepeatblock.Rows.Count)
                                             {
                                                 DataGridViewRow repRow = dgvRepeatblock.Rows[repBlockRowsCnt];
                                                 for (int cIx = 0; cIx < (numBlockRepeats + 2); cIx++)
@@ -537,7 +538,7 @@ namespace SunSpecClient
                                                 {
                                                     dgvFixblock.Rows.Add(fixblocks);
                                                 }
-                                                else
+                                                else if (fixBlockRowsCnt < dgvFixblock.Rows.Count)
                                                 {
                                                     DataGridViewRow fixRow = dgvFixblock.Rows[fixBlockRowsCnt];
                                                     for (int cIx = 0; cIx < 3; cIx++)
@@ -584,7 +585,7 @@ namespace SunSpecClient
                                                     //fill actual row to table
                                                     dgvRepeatblock.Rows.Add(repblocks);
                                                 }
-                                                else
+                                                else if (repBlockRowsCnt < dgvRepeatblock.Rows.Count)
                                                 {
                                                     DataGridViewRow repRow = dgvRepeatblock.Rows[repBlockRowsCnt];
                                                     for (int cIx = 0; cIx < (numBlockRepeats + 2); cIx++)
@@ -648,7 +649,7 @@ namespace SunSpecClient
                                             {
                                                 dgvFixblock.Rows.Add(fixblocks);
                                             }
-                                            else
+                                            else if (fixBlockRowsCnt < dgvFixblock.Rows.Count)
                                             {
                                                 DataGridViewRow fixRow = dgvFixblock.Rows[fixBlockRowsCnt];
                                                 for (int cIx = 0; cIx < 3; cIx++)
@@ -701,7 +702,7 @@ namespace SunSpecClient
                                                 //fill actual row to table
                                                 dgvRepeatblock.Rows.Add(repblocks);
                                             }
-                                            else
+                                            else if (repBlockRowsCnt < dgvRepeatblock.Rows.Count)
                                             {
                                                 DataGridViewRow repRow = dgvRepeatblock.Rows[repBlockRowsCnt];
                                                 for (int cIx = 0; cIx < (numBlockRepeats + 2); cIx++)
@@ -741,7 +742,7 @@ namespace SunSpecClient
                                                 //fill actual row to table
                                                 dgvFixblock.Rows.Add(fixblocks);
                                             }
-                                            else
+                                            else if (fixBlockRowsCnt < dgvFixblock.Rows.Count)
                                             {
                                                 DataGridViewRow fixRow = dgvFixblock.Rows[fixBlockRowsCnt];
                                                 for (int cIx = 0; cIx < 3; cIx++)
@@ -785,7 +786,7 @@ namespace SunSpecClient
                                             {
                                                 dgvRepeatblock.Rows.Add(repblocks);
                                             }
-                                            else
+                                            else if (repBlockRowsCnt < dgvRepeatblock.Rows.Count)
                                             {
                                                 DataGridViewRow repRow = dgvRepeatblock.Rows[repBlockRowsCnt];
                                                 for (int cIx = 0; cIx < (numBlockRepeats + 2); cIx++)
@@ -814,7 +815,7 @@ namespace SunSpecClient
                                             {
                                                 dgvFixblock.Rows.Add(fixblocks);
                                             }
-                                            else
+                                            else if (fixBlockRowsCnt < dgvFixblock.Rows.Count)
                                             {
                                                 DataGridViewRow fixRow = dgvFixblock.Rows[fixBlockRowsCnt];
                                                 for (int cIx = 0; cIx < 3; cIx++)
@@ -850,7 +851,7 @@ namespace SunSpecClient
                                             {
                                                 dgvRepeatblock.Rows.Add(repblocks);
                                             }
-                                            else
+                                            else if (repBlockRowsCnt < dgvRepeatblock.Rows.Count)
                                             {
                                                 DataGridViewRow repRow = dgvRepeatblock.Rows[repBlockRowsCnt];
                                                 for (int cIx = 0; cIx < (numBlockRepeats + 2); cIx++)
@@ -865,6 +866,14 @@ namespace SunSpecClient
                             }
                         }   // End of select found
                     }
+                }
+
+                // A value whose n.i. state changed while such values are hidden lets another
+                // number of rows through than when the tables were built: they are built anew.
+                if ((modelDataReadStatus != 0) && ((fixBlockRowsCnt != dgvFixblock.Rows.Count) || (repBlockRowsCnt != dgvRepeatblock.Rows.Count)))
+                {
+                    modelDataReadStatus = 0;
+                    return readModelData(index, modbusClient, false);
                 }
 
                 // The status changes to 1 only after a full first fill. Until then every call
@@ -987,8 +996,8 @@ namespace SunSpecClient
             uint[] rVals = new uint[regLen];
 
             // The first character of each pair goes into the high byte and the second into the low
-            // byte. The loop stops at len - 1, so the last character is not written.
-            for (int ix = 0; ix < len - 1; ix++)
+            // byte. Text shorter than len leaves the rest zero.
+            for (int ix = 0; (ix < len) && (ix < stringValue.Length); ix++)
             {
                 if ((ix & 1) > 0)
                 {

@@ -72,6 +72,61 @@ namespace SunSpecClient.Tests
         }
 
         [Fact]
+        public void WriteOnlyBlockStartsAtTheFirstWritableEntry()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "sunspec-test-" + System.Guid.NewGuid() + ".pDat");
+            File.WriteAllText(file, "123;Conn_WinTms;0;0;0\n123;Conn_RvrtTms;0;0;1\n123;Conn;0;0;1\n");
+            using (Session s = new Session())
+            {
+                s.ConnectTcp();
+                s.Get<CheckBox>("cbPreset").Checked = true;
+                Session.AnswerFileDialog(file);
+                Priv.Click(s.Form, "BtnPresetLoadClick");
+                DataGridView view = PrepareAndShow(s);
+                s.Get<RadioButton>("rbPresetWr").Checked = true;
+                Assert.Equal("Start-Addr: 40185\nLength: 2", s.Get<TextBox>("tbPresetWrBlock").Text);
+                view.Rows[1].Cells[4].Value = "90";
+                view.Rows[2].Cells[4].Value = "0";
+                Priv.Click(s.Form, "BtnPresetWrBlockClick");
+                Assert.Equal(new ushort[] { 10, 90, 0 }, new[] { s.Device[ConnWinTms], s.Device[ConnWinTms + 1], s.Device[ConnWinTms + 2] });
+            }
+            File.Delete(file);
+        }
+
+        [Fact]
+        public void AddModelBeforeAnyModelDataAddsNothing()
+        {
+            // No model of this device is one the program shows, so none was read.
+            using (Session s = new Session("40000 0x5375 0x6E53\n40002 64 2 0 0\n40006 0xFFFF 0\n"))
+            {
+                s.ConnectTcp();
+                s.Get<CheckBox>("cbPreset").Checked = true;
+                Priv.Click(s.Form, "BtnPresetAddModelClick");
+                Assert.Equal("0", s.Get<TextBox>("tbPresetNumElem").Text);
+            }
+        }
+
+        [Fact]
+        public void AFailedPresetReadReportsTheBrokenConnection()
+        {
+            // Model 103 ends after WH: its scale factor and DCA are outside the map.
+            string map = "40000 0x5375 0x6E53\n40002 1 66" + ConnectTests.Zeros(66) + "\n40070 103 50" + ConnectTests.Zeros(24) + "\n40122 0xFFFF 0\n";
+            string file = Path.Combine(Path.GetTempPath(), "sunspec-test-" + System.Guid.NewGuid() + ".pDat");
+            File.WriteAllText(file, "103;WH;0;0;0\n103;DCA;0;0;0\n");
+            using (Session s = new Session(map))
+            {
+                s.ConnectTcp();
+                s.Get<CheckBox>("cbPreset").Checked = true;
+                Session.AnswerFileDialog(file);
+                Priv.Click(s.Form, "BtnPresetLoadClick");
+                PrepareAndShow(s);
+                Assert.Equal("Connection broken -> device disconnected", s.Get<TextBox>("tbErr").Text);
+                Assert.Equal("Not Connected to Server", s.Get<TextBox>("txtConnectedStatus").Text);
+            }
+            File.Delete(file);
+        }
+
+        [Fact]
         public void PresetListIsSavedLoadedPreparedAndShown()
         {
             string file = Path.Combine(Path.GetTempPath(), "sunspec-test-" + System.Guid.NewGuid() + ".pDat");
@@ -85,20 +140,26 @@ namespace SunSpecClient.Tests
 
                 Priv.Click(s.Form, "BtnPresetClearListClick");
                 Assert.Equal("0", s.Get<TextBox>("tbPresetNumElem").Text);
-                File.AppendAllText(file, "126;V1;1;1;1\n999;Nothing;0;0;0\n");
+                File.AppendAllText(file, "126;V1;1;1;1\n999;Nothing;0;0;0\n126;CrvNam;1;1;1\n");
                 Session.AnswerFileDialog(file);
                 Priv.Click(s.Form, "BtnPresetLoadClick");
-                Assert.Equal("4", s.Get<TextBox>("tbPresetNumElem").Text);
+                Assert.Equal("5", s.Get<TextBox>("tbPresetNumElem").Text);
                 Assert.Equal("Preset: " + Path.GetFileName(file), s.Get<GroupBox>("gbPreset").Text);
                 DataGridView list = s.Get<DataGridView>("dgvPreset");
                 Assert.Equal(new object[] { "126", "V1", "[1]" }, ConnectTests.Row(list, 2));
 
                 DataGridView view = PrepareAndShow(s);
-                Assert.Equal("Only 3 preset values of 4 found in current device model data", s.Get<TextBox>("tbPresetMessage").Text);
+                Assert.Equal("Only 4 preset values of 5 found in current device model data", s.Get<TextBox>("tbPresetMessage").Text);
                 Assert.Equal("300", view.Rows[0].Cells[1].Value);
                 Assert.Equal("100.0", view.Rows[1].Cells[1].Value);
                 Assert.Equal("V1[1]", view.Rows[2].Cells[0].Value);
                 Assert.Equal("90.0", view.Rows[2].Cells[1].Value);
+
+                // A click on the Write header writes nothing; a string of digits is written as text.
+                Priv.Call(s.Form, "DgvFixblockCellClick", view, new DataGridViewCellEventArgs(3, -1));
+                view.Rows[4].Cells[4].Value = "2024";
+                Priv.Call(s.Form, "DgvFixblockCellClick", view, new DataGridViewCellEventArgs(3, 4));
+                Assert.Equal(new ushort[] { 0x3230, 0x3234, 0 }, new[] { s.Device[40316], s.Device[40317], s.Device[40318] });
             }
             File.Delete(file);
         }

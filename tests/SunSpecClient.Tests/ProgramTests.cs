@@ -37,6 +37,18 @@ namespace SunSpecClient.Tests
                 Assert.Equal(500m, Priv.Get<NumericUpDown>(form, "nudReadCyclInterval").Value);
                 Assert.Equal(2000m, Priv.Get<NumericUpDown>(form, "nudWriteCyclInterval").Value);
             }
+
+            // A file edited by hand: no Mode, an older entry whose name starts with another's, a
+            // trailing comment.
+            File.WriteAllText(ini, "[SunSpecClientSetting]\nCOMParity=1\nCOMStopBits=0\nCOMID=1\n"
+                + "IPAddressOld=127.0.0.9\nIPAddress=127.0.0.6\nIPPort=1503 ; device stand-in\n");
+            using (form = Session.StartProgram())
+            {
+                Assert.Equal(0, Priv.Get<ComboBox>(form, "cbModbusConnIF").SelectedIndex);
+                Assert.Equal(1, Priv.Get<ComboBox>(form, "cbbParity").SelectedIndex);
+                Assert.Equal("127.0.0.6", Priv.Get<TextBox>(form, "txtIpAddressInput").Text);
+                Assert.Equal("1503", Priv.Get<TextBox>(form, "txtPortInput").Text);
+            }
         }
 
         [Fact]

@@ -18,6 +18,9 @@ namespace SunSpecClient.Tests
             string mn = "SunSpec Test Manufacturer".PadRight(32);
             for (int i = 0; i < 16; i++)
                 r[4 + i] = (ushort)((mn[2 * i] << 8) | mn[2 * i + 1]);
+            string opt = "OPT-16-CHARACTER";                         // Opt fills its 8 registers
+            for (int i = 0; i < 8; i++)
+                r[36 + i] = (ushort)((opt[2 * i] << 8) | opt[2 * i + 1]);
             put(40070, new[] { 102, 50 });
             put(40072 + 16, new[] { 1000, 0, -850, 0 });              // VA, VA_SF, VAr, VAr_SF
             put(40122, new[] { 103, 50 });
@@ -85,6 +88,16 @@ namespace SunSpecClient.Tests
                 Assert.True(Session.Pump(() => Cell(s, "dgvFixblock", "Hz") == "50.01"));
                 s.Device[40072 + 14] = 4990;
                 Assert.True(Session.Pump(() => Cell(s, "dgvFixblock", "Hz") == "49.90"));
+
+                // A value turning not implemented, and back, while such values are hidden.
+                int rows = s.Get<DataGridView>("dgvFixblock").Rows.Count;
+                s.Device[40072 + 3] = 0xFFFF;
+                Assert.True(Session.Pump(() => Cell(s, "dgvFixblock", "Amps PhaseC") == null));
+                Session.Wait(400);
+                Assert.Equal(rows - 1, s.Get<DataGridView>("dgvFixblock").Rows.Count);
+                s.Device[40072 + 3] = 1446;
+                Assert.True(Session.Pump(() => Cell(s, "dgvFixblock", "Amps PhaseC") == "14.46"));
+                Assert.Equal(rows, s.Get<DataGridView>("dgvFixblock").Rows.Count);
                 Priv.Click(s.Form, "BtnReadStopClick");
                 s.Device[40072 + 14] = 5010;
                 Session.Wait(800);
@@ -126,6 +139,7 @@ namespace SunSpecClient.Tests
                 s.ConnectTcp();
                 s.ReadModel(1);
                 Assert.Equal("SunSpec Test Manufacturer", Cell(s, "dgvFixblock", "Manufacturer"));
+                Assert.Equal("OPT-16-CHARACTER", Cell(s, "dgvFixblock", "Options"));
 
                 s.ReadModel(122);
                 Assert.Equal("281474976710661", Cell(s, "dgvFixblock", "ActWh"));

@@ -35,6 +35,14 @@ namespace SunSpecClient.Tests
                 Assert.Equal(235, s.Device[WMaxLimPct]);
                 Assert.Equal(23.5m, value.Value);
                 Assert.Equal("", s.Get<TextBox>("tbErr").Text);
+
+                // The device drops out between the write and the read-back.
+                value.Value = 12.5m;
+                using (new System.Threading.Timer(_ => s.Device.Stop(), null, 300, System.Threading.Timeout.Infinite))
+                    Priv.Click(s.Form, "btnWrSunSValClick");
+                Assert.Equal(125, s.Device[WMaxLimPct]);
+                Assert.Equal(12.5m, value.Value);
+                Assert.Equal("Not Connected to Server", s.Get<TextBox>("txtConnectedStatus").Text);
             }
         }
 
