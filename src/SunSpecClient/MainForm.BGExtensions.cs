@@ -147,13 +147,13 @@ namespace SunSpecClient
 				// Assumes a model is selected whose text parses as an unsigned integer; otherwise
 				// Convert throws.
 				uint did = System.Convert.ToUInt32 (this.cmbModelList.SelectedItem.ToString ());
-				bool noBGExtBlock = true;
+				bool onlyFixBlock = true;
 				uint[] bllen = this.getModelBlockLenByDID (did);
 
-				// A second block length greater than zero means the model has an extension block.
+				// A second block length greater than zero means the model has a repeating block.
 				if (bllen[1] > 0)
 				{
-					noBGExtBlock = false;
+					onlyFixBlock = false;
 				}	
 				
 				if (true == this.cbBGExtensions.Checked)
@@ -164,7 +164,7 @@ namespace SunSpecClient
 				{
 					this.gbBGExtensions.Visible = false;
 				}
-				this.updateBlockSizes (noBGExtBlock);
+				this.updateBlockSizes (onlyFixBlock);
 			}
 		}
 

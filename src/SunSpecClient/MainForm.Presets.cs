@@ -380,7 +380,6 @@ namespace SunSpecClient
         void BtnPresetSaveClick(object sender, EventArgs e)
         {
             int i;
-            string dIdStr;
             SaveFileDialog saveFileDialog1 = new SaveFileDialog();
 
             saveFileDialog1.InitialDirectory = appDataPath;
@@ -399,13 +398,11 @@ namespace SunSpecClient
                     {
                         // This writes the same five-field format that BtnPresetLoadClick parses. A
                         // ';' inside a name would break that round trip.
-                        dIdStr = presetListArr[i].modelDID + ";" +
+                        sw.WriteLine(presetListArr[i].modelDID + ";" +
                             presetListArr[i].sunsName + ";" +
                             presetListArr[i].fieldType + ";" +
                             presetListArr[i].blockIndex + ";" +
-                            (presetListArr[i].isWritable ? "1" : "0");
-                           
-                        sw.WriteLine(dIdStr);
+                            (presetListArr[i].isWritable ? "1" : "0"));
                     }
                 }
                 sw.Close();
@@ -421,7 +418,6 @@ namespace SunSpecClient
         void BtnPresetPrepareClick(object sender, EventArgs e)
         {
             int i;
-            int j;
             bool presetFail = false;
             int pSuccess = 0;
             for (i = 0; i < presetListPtr; i++)
@@ -430,9 +426,8 @@ namespace SunSpecClient
                 {
                     // A return value of 0 means the entry was found; anything else counts as
                     // missing from the current device.
-                    j = getSunsVarAccessData(presetListArr[i].modelDID, presetListArr[i].sunsName, presetListArr[i].fieldType, presetListArr[i].blockIndex,
-                        ref presetListArr[i].sunsVarAccessData);
-                    if (j == 0)
+                    if (getSunsVarAccessData(presetListArr[i].modelDID, presetListArr[i].sunsName, presetListArr[i].fieldType, presetListArr[i].blockIndex,
+                        ref presetListArr[i].sunsVarAccessData) == 0)
                     {
                         pSuccess++;
                     }
@@ -494,24 +489,23 @@ namespace SunSpecClient
         private int readPresetData(ModbusClient modbusClient, bool showHex)
         {
             const int colVal = 1;
-            int retVal = 0;
             int i;
-            int j, addr;
+            int j, regIdx;
             int nCells = 5;
             string[] row = new string[nCells];
-            UInt32 uVal, stat;
+            UInt32 uVal, regCount;
             UInt32[] readData;
             UInt32[] sfReadData;
             string strVal = "";
             bool isNI = false;
             double sf = 1;
             int sfi = 0;
-            Int64 ivalLow = 0;
+            Int64 accVal = 0;
             DataGridViewButtonColumn buttonColumn;
             DataGridViewTextBoxColumn textBoxColumnValue;
             bool createFixblockTables = false;
             bool ConnectionError = false;
-            DataGridViewRow row_bak;
+            DataGridViewRow dgvRow;
             List<UInt32> presetRegBlockTmp = new List<UInt32>();
 
             dgvFixblock.Columns[0].AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
@@ -600,10 +594,10 @@ namespace SunSpecClient
                     {
                         strVal = "";
                         uVal = presetListArr[i].sunsVarAccessData.addr;
-                        stat = presetListArr[i].sunsVarAccessData.size;
+                        regCount = presetListArr[i].sunsVarAccessData.size;
                         // ReadRegisters returns an empty array on failure; the value then stays
                         // "0x????" and the failure is reported after the loop.
-                        readData = ReadRegisters(uVal, stat);
+                        readData = ReadRegisters(uVal, regCount);
                         for (j = 0; j < readData.Length; j++)
                         {
                             presetRegBlockTmp.Add( readData[j]);
@@ -611,9 +605,9 @@ namespace SunSpecClient
 
                         if (readData.Length > 0)
                         {
-                            for (addr = 0; addr < stat; addr++)
+                            for (regIdx = 0; regIdx < regCount; regIdx++)
                             {
-                                strVal += "0x" + Convert.ToString((Int64)readData[addr], 16);
+                                strVal += "0x" + Convert.ToString(readData[regIdx], 16);
                             }
                         }
                         else
@@ -624,9 +618,9 @@ namespace SunSpecClient
 
                         // Grid rows are looked up by list index, which holds only while no list
                         // slot before presetListPtr is null.
-                        row_bak = dgvFixblock.Rows[i];
+                        dgvRow = dgvFixblock.Rows[i];
 
-                        readRegData.size = stat;
+                        readRegData.size = regCount;
                         readRegData.type = presetListArr[i].sunsVarAccessData.type;
                         readRegData.units = presetListArr[i].sunsVarAccessData.units;
 
@@ -695,7 +689,7 @@ namespace SunSpecClient
                                     strVal = getDisplayStringofValue(readData, isNI, ref readRegData);
                                     if (isNI)
                                     {
-                                        row_bak.Cells[1].Value = "";
+                                        dgvRow.Cells[colVal].Value = "";
                                     }
                                 }
                                 break;
@@ -727,13 +721,13 @@ namespace SunSpecClient
                                 {
                                     // Accumulators are combined from their registers and then
                                     // scaled. Example: a raw 1234 with sf 0.1 shows as 123.4.
-                                    ivalLow = getACC32from2Registers(readData[0], readData[1]);
+                                    accVal = getACC32from2Registers(readData[0], readData[1]);
                                 }
                                 else
                                 {
-                                    ivalLow = getACC64from2Registers(readData[0], readData[1], readData[2], readData[3]);
+                                    accVal = getACC64from4Registers(readData[0], readData[1], readData[2], readData[3]);
                                 }
-                                strVal = System.Convert.ToString((double)ivalLow * sf);
+                                strVal = System.Convert.ToString(accVal * sf);
                                 break;
                             case "enum16":
                             case "enum32":
@@ -743,7 +737,7 @@ namespace SunSpecClient
                                 if (isNI)
                                 {
                                     strVal = "n.i.";
-                                    row_bak.Cells[1].Value = "";
+                                    dgvRow.Cells[colVal].Value = "";
                                 }
                                 break;
                             case "bitfield16":
@@ -758,7 +752,7 @@ namespace SunSpecClient
                         // The scale factor is stored so presetListCreateBlock can scale edited
                         // values back to raw registers.
                         presetListArr[i].sunsVarAccessData.sfValue = sf;
-                        row_bak.Cells[1].Value = strVal;
+                        dgvRow.Cells[colVal].Value = strVal;
                     }
                 }
                 if (showHex)
@@ -780,30 +774,30 @@ namespace SunSpecClient
                 }
                 for (i = 0; i < presetListPtr; i++)
                 {
-                    row_bak = dgvFixblock.Rows[i];
-                    strVal = row_bak.Cells[colVal].Value.ToString();
+                    dgvRow = dgvFixblock.Rows[i];
+                    strVal = dgvRow.Cells[colVal].Value.ToString();
                     if (presetReadStatus == 2) //interrupted
                     {
                         if (presetListArr[i].isWritable || rbPresetWrRd.Checked)
                         {
                             // The "New value" cell is seeded only when it is empty, so user edits
                             // survive repeated reads. "n.i." values are seeded as 0.
-                            if (row_bak.Cells[4].Value == null) //initialize once only for pause mode
+                            if (dgvRow.Cells[4].Value == null) //initialize once only for pause mode
                             {
                                 if (strVal == "n.i.")
                                 {
-                                    row_bak.Cells[4].Value = 0;
+                                    dgvRow.Cells[4].Value = 0;
                                 }
                                 else
                                 {
-                                    row_bak.Cells[4].Value = strVal;
+                                    dgvRow.Cells[4].Value = strVal;
                                 }
                             }
                         }
                         else
                         {
-                            row_bak.Cells[4].Value = "-";
-                            row_bak.Cells[4].ReadOnly = true;
+                            dgvRow.Cells[4].Value = "-";
+                            dgvRow.Cells[4].ReadOnly = true;
                             // Non-writable rows in write-only mode get their Write button disabled
                             // and their value cell locked.
                             DataGridViewDisableButtonCell bttn = (DataGridViewDisableButtonCell)dgvFixblock.Rows[i].Cells["Buttons"];
@@ -871,7 +865,7 @@ namespace SunSpecClient
             {
                 waitMode(false);
             }
-            return retVal;
+            return 0;
         }
         /// <summary>
         /// Changing the write mode changes which rows count, so the data is read again and block
@@ -980,7 +974,6 @@ namespace SunSpecClient
             UInt32 modLen = 0;
             UInt32[] modData;
             UInt32 ind = 0;
-            WriteRegListType[] writeRegListPtr;
             List<WriteRegListType> writeRegList = new List<WriteRegListType>();
             // The scan stops at the first null entry or the first entry with modelDID 0.
             while (i < modelData.Length && modelData[i] != null && modelData[i].modelDID > 0)
@@ -1008,8 +1001,7 @@ namespace SunSpecClient
                 }
                 i++;
             }
-            writeRegListPtr = writeRegList.ToArray();
-            return writeRegListPtr;
+            return writeRegList.ToArray();
         }
 
         /// <summary>
@@ -1058,7 +1050,7 @@ namespace SunSpecClient
                         verModel = getUINTfromRegister(res1[0]);
                         // get	Device	length
                         len = res[1] & 0xFFFF;
-                        bool DIDcurrentProcess = false;
+                        bool modelRejected = false;
                         if (isDIDsuppByTool(DID))
                         {
                             for (i = 0; i < modelDescription.Length; i++)
@@ -1077,7 +1069,7 @@ namespace SunSpecClient
                                             modelLenNotCorrectStr = modelLenNotCorrectStr +
                                                 "Length of model " + DID + " is not correct"
                                             + System.Environment.NewLine;
-                                            DIDcurrentProcess = true;
+                                            modelRejected = true;
                                         }
                                     }
                                     else
@@ -1092,7 +1084,7 @@ namespace SunSpecClient
                                                 modelLenNotCorrectStr = modelLenNotCorrectStr
                                                     + "Length of model " + DID + " is not correct"
                                                 + System.Environment.NewLine;
-                                                DIDcurrentProcess = true;
+                                                modelRejected = true;
                                             }
                                         }
                                     }
@@ -1102,23 +1094,23 @@ namespace SunSpecClient
 
                             if (DID >= 64000)
                             {
-                                int isSupVer = getModelMajorVersionByDID(DID);
+                                int supMajorVer = getModelMajorVersionByDID(DID);
                                 // Custom models (id 64000 and up) older than the major version the
                                 // tool supports are rejected.
-                                if (isSupVer > -1 && verModel < isSupVer)
+                                if (supMajorVer > -1 && verModel < supMajorVer)
                                 {
                                     modelLenNotCorrect = true;
                                     modelLenNotCorrectStr = modelLenNotCorrectStr
                                         + "Obsolete Version of model "
                                     + DID + System.Environment.NewLine;
-                                    DIDcurrentProcess = true;
+                                    modelRejected = true;
 
                                 }
                             }
                         }
                         // Rejected models are skipped, but offset_next still advances past them,
                         // so the walk continues.
-                        if (!DIDcurrentProcess)
+                        if (!modelRejected)
                         {
                             // deviceModels is indexed by counter with no bound check in this
                             // method.

@@ -77,12 +77,12 @@ namespace SunSpecClient
             uint rRemainder;    //how many remain regs should be read as last block
             uint modelDataIx = 0;
             long ACC32val = 0;
-            bool wform = true;
+            bool onlyFixBlock = true;
 
             /*values description and model*/
             uint mDID = deviceModels[index].DID;
             uint mDLen = deviceModels[index].len;
-            uint slaveAddr = deviceModels[index].addr;
+            uint mAddr = deviceModels[index].addr;
             int baseAdjust = 0;
             bool mFound = false;
             string mDescr = "";
@@ -94,14 +94,14 @@ namespace SunSpecClient
             /*repeat block values*/
             uint numBlockRepeats = 0;
             uint repBlockLen = 0;
-            bool checkedValue = false;
+            bool allBlocksNi = false;
             uint modelStart = 0;
             uint modelStop = 0;
             uint modelLen;
 
-            uint itmn = 0;
+            uint blkIx = 0;
 
-            int sfCodeForFault = 0;
+            int sfCode = 0;
             uint sfRawVal;
             bool niValue = false;
             bool niValueset = false;
@@ -113,7 +113,7 @@ namespace SunSpecClient
             uint repBlockCnt = 0;
             uint numElemsCurrModel = 0;
             uint modelAllDataCurrModCount = 0;
-            int heapArrayPos = 0;
+            int regPos = 0;
 
             string[] fixblocks = new string[3];     //stores a complete element for display in fixblock table
             string[] repblocks = new string[3];     //stores a element of the serial block per element for display in serial block table
@@ -172,8 +172,8 @@ namespace SunSpecClient
             for (modelDataIx = 0; modelDataIx < rLen; modelDataIx++)
             {
                 if (modelDataIx != (rLen - 1))
-                    rTempVal = ReadRegisters(slaveAddr + 2 + modelDataIx * 120, 120);
-                else rTempVal = ReadRegisters(slaveAddr + 2 + modelDataIx * 120, rRemainder); 
+                    rTempVal = ReadRegisters(mAddr + 2 + modelDataIx * (uint)packetSize, (uint)packetSize);
+                else rTempVal = ReadRegisters(mAddr + 2 + modelDataIx * (uint)packetSize, rRemainder); 
                 
                 // An empty result from ReadRegisters marks a failed read. That chunk is not
                 // copied, so its slots in rValArray stay zero.
@@ -196,7 +196,7 @@ namespace SunSpecClient
             else if (showHex & cbViewHex.Checked)
             {
                 FormHexView privateHexForm = new FormHexView();
-                privateHexForm.WriteHex("Registers", rValArray, (int)rValArray.Length, slaveAddr + 2);
+                privateHexForm.WriteHex("Registers", rValArray, rValArray.Length, mAddr + 2);
                 privateHexForm.Show();
             }
             if (mFound)
@@ -258,10 +258,10 @@ namespace SunSpecClient
                                 dgvRepeatblock.Columns.Insert((int)k + 2, cNew);
                             }
                         }
-                        wform = false;
+                        onlyFixBlock = false;
                     }
                     else
-                        wform = true;
+                        onlyFixBlock = true;
 
 
                     if(modelDataReadStatus == 0)
@@ -269,7 +269,7 @@ namespace SunSpecClient
 
                         if (numElemsCurrModel > 0)
                         {
-                            if (wform == true)
+                            if (onlyFixBlock == true)
                                 modelAllDataCurrMod = new PresetListType[fixBlockCnt];
                             else
                                 modelAllDataCurrMod = new PresetListType[(fixBlockCnt + repBlockCnt * numBlockRepeats)];
@@ -290,7 +290,7 @@ namespace SunSpecClient
                         readRegData.type = modelData[modelDataIx].dataType;
                         readRegData.units = modelData[modelDataIx].units;
 
-                        sfCodeForFault = 0;
+                        sfCode = 0;
 
                         // Only fields of the selected model whose first rwFlags entry is set are
                         // shown. Skipped fields still take no row, so the row counters stay in
@@ -313,11 +313,11 @@ namespace SunSpecClient
 
                             if (modelData[modelDataIx].fieldType == 0)
                             {
-                                fixBlockAddrArr[fixBlockRowsCnt] = slaveAddr + modelData[modelDataIx].blockOffs + 2;
+                                fixBlockAddrArr[fixBlockRowsCnt] = mAddr + modelData[modelDataIx].blockOffs + 2;
                             }
                             else
                             {
-                                repeatBlockAddrArr[repBlockRowsCnt] = slaveAddr + modelData[modelDataIx].blockOffs + 2;
+                                repeatBlockAddrArr[repBlockRowsCnt] = mAddr + modelData[modelDataIx].blockOffs + 2;
                             }
 
                             //assign preset structure string local vars
@@ -330,23 +330,23 @@ namespace SunSpecClient
                                 modelAllDataCurrMod[modelAllDataCurrModCount] =
                                     new PresetListType(mDID, modelData[modelDataIx].sunsName, modelData[modelDataIx].fieldType, 0, modelData[modelDataIx].rwFlags[1]);
                                 modelAllDataCurrMod[modelAllDataCurrModCount].sunsVarAccessData.addr =
-                                    slaveAddr + modelData[modelDataIx].blockOffs + 2;
+                                    mAddr + modelData[modelDataIx].blockOffs + 2;
                                 modelAllDataCurrModCount ++;
 
                             }
                             else
                             {
-                                uint addVal = 0;
+                                uint currModIx = 0;
                                 for (uint bIx = 0; bIx < numBlockRepeats; bIx++)
                                 {
                                     // Block bIx of this repeat field goes to count + bIx *
                                     // repBlockCnt, so the entries for one block sit together. Its
                                     // register address moves by repBlockLen per block.
-                                    addVal = modelAllDataCurrModCount + bIx*repBlockCnt;
-                                    modelAllDataCurrMod[addVal] =
+                                    currModIx = modelAllDataCurrModCount + bIx*repBlockCnt;
+                                    modelAllDataCurrMod[currModIx] =
                                         new PresetListType(mDID, modelData[modelDataIx].sunsName, modelData[modelDataIx].fieldType, bIx, modelData[modelDataIx].rwFlags[1]);
-                                    modelAllDataCurrMod[addVal].sunsVarAccessData.addr =
-                                        slaveAddr + modelData[modelDataIx].blockOffs + 2 + bIx*repBlockLen;
+                                    modelAllDataCurrMod[currModIx].sunsVarAccessData.addr =
+                                        mAddr + modelData[modelDataIx].blockOffs + 2 + bIx*repBlockLen;
                                 }
                                 // The count advances by one per repeat field, not per block. The
                                 // per-block stride above is what keeps the slots from overlapping.
@@ -445,21 +445,21 @@ namespace SunSpecClient
 
                                         //add repeat values to register table row
                                         niValueset = true;
-                                        for (itmn = 0; itmn < numBlockRepeats; itmn++)
+                                        for (blkIx = 0; blkIx < numBlockRepeats; blkIx++)
                                         {
-                                            heapArrayPos = (int)(modelData[modelDataIx].blockOffs + itmn * repBlockLen);
+                                            regPos = (int)(modelData[modelDataIx].blockOffs + blkIx * repBlockLen);
                                             rTempVal = new uint[modelData[modelDataIx].size];
-                                            Array.Copy(rValArray, heapArrayPos, rTempVal, 0, modelData[modelDataIx].size);
+                                            Array.Copy(rValArray, regPos, rTempVal, 0, modelData[modelDataIx].size);
                                             niValue = isNotImplemented(rTempVal, readRegData.type);
                                             if (niValue == false)
                                             {
                                                 niValueset = false;
                                             }
                                             disptxt = getDisplayStringofValue(rTempVal, niValue, ref readRegData);
-                                            repblocks[(int)(itmn + 1)] = disptxt;
+                                            repblocks[blkIx + 1] = disptxt;
                                         }
                                         // For string fields the last slot (units) is always empty.
-                                        repblocks[(int)(numBlockRepeats + 1)] = "";
+                                        repblocks[numBlockRepeats + 1] = "";
 
                                         //write value into value output table
                                         if (cbShowNiValues.Checked || (niValueset == false))
@@ -505,15 +505,15 @@ namespace SunSpecClient
                                             // If none matches, ssIx stops at modelStop + 1, one
                                             // past the model's range.
                                             for (; ((ssIx < modelStop + 1) && (modelData[ssIx].sunsName != modelData[modelDataIx].scaleFactor)); ssIx++) ;
-                                            heapArrayPos = (int)modelData[ssIx].blockOffs;
-                                            // sfCodeForFault is passed by ref, so getScaleFactor
+                                            regPos = (int)modelData[ssIx].blockOffs;
+                                            // sfCode is passed by ref, so getScaleFactor
                                             // can store the decoded exponent there.
-                                            scaleFactor = getScaleFactor(rValArray[heapArrayPos], modelData[modelDataIx].scaleFactor, (uint)heapArrayPos, ref sfCodeForFault);
+                                            scaleFactor = getScaleFactor(rValArray[regPos], modelData[modelDataIx].scaleFactor, (uint)regPos, ref sfCode);
                                         }
                                         else
                                         {
                                             scaleFactor = 1;
-                                            sfCodeForFault = 0;
+                                            sfCode = 0;
                                         }
                                         readRegData.sfValue = scaleFactor;
 
@@ -550,35 +550,35 @@ namespace SunSpecClient
                                         else //modelData[modelDataIx].fieldType == 1
                                         {
                                             //fields with repeat blocks
-                                            checkedValue = true;
+                                            allBlocksNi = true;
                                             repblocks[0] = modelData[modelDataIx].label;
 
                                             //add repeat values to register table row
-                                            for (itmn = 0; itmn < numBlockRepeats; itmn++)
+                                            for (blkIx = 0; blkIx < numBlockRepeats; blkIx++)
                                             {
-                                                heapArrayPos = (int)(modelData[modelDataIx].blockOffs + itmn * repBlockLen);
+                                                regPos = (int)(modelData[modelDataIx].blockOffs + blkIx * repBlockLen);
                                                 rTempVal = new uint[modelData[modelDataIx].size];
-                                                Array.Copy(rValArray, heapArrayPos, rTempVal, 0, modelData[modelDataIx].size);
+                                                Array.Copy(rValArray, regPos, rTempVal, 0, modelData[modelDataIx].size);
                                                 niValue = isNotImplemented(rTempVal, readRegData.type);
                                                 if (niValue == false)
                                                 {
-                                                    checkedValue = false;
+                                                    allBlocksNi = false;
                                                 }
                                                 disptxt = getDisplayStringofValue(rTempVal, niValue, ref readRegData);
-                                                repblocks[(int)(itmn + 1)] = disptxt;
+                                                repblocks[blkIx + 1] = disptxt;
                                             }
                                             // Units are chosen from niValue of the last block
                                             // only, not from all blocks.
                                             if (niValue)
                                             {
-                                                repblocks[(int)(numBlockRepeats + 1)] = "";
+                                                repblocks[numBlockRepeats + 1] = "";
                                             }
                                             else
                                             {
-                                                repblocks[(int)(numBlockRepeats + 1)] = modelData[modelDataIx].units;
+                                                repblocks[numBlockRepeats + 1] = modelData[modelDataIx].units;
                                             }
 
-                                            if (cbShowNiValues.Checked || (checkedValue == false))
+                                            if (cbShowNiValues.Checked || (allBlocksNi == false))
                                             {
                                                 if (modelDataReadStatus == 0)
                                                 {
@@ -608,14 +608,14 @@ namespace SunSpecClient
                                         while ((ssIx < (modelStop + 1))
                                             && (modelData[ssIx].sunsName != modelData[modelDataIx].scaleFactor)) ssIx++;
 
-                                        heapArrayPos = (int)modelData[ssIx].blockOffs;
-                                        scaleFactor = getScaleFactor(rValArray[heapArrayPos],
-                                            modelData[modelDataIx].scaleFactor, (uint)heapArrayPos, ref sfCodeForFault);
+                                        regPos = (int)modelData[ssIx].blockOffs;
+                                        scaleFactor = getScaleFactor(rValArray[regPos],
+                                            modelData[modelDataIx].scaleFactor, (uint)regPos, ref sfCode);
                                     }
                                     else
                                     {
                                         scaleFactor = 1;
-                                        sfCodeForFault = 0;
+                                        sfCode = 0;
                                     }
 
                                     if (modelData[modelDataIx].fieldType == 0)
@@ -623,14 +623,14 @@ namespace SunSpecClient
                                         if (modelData[modelDataIx].dataType == "acc32")
                                         {
                                             ACC32val = getACC32from2Registers(rValArray[modelData[modelDataIx].blockOffs],
-                                                rValArray[(int)modelData[modelDataIx].blockOffs + 1]);
+                                                rValArray[modelData[modelDataIx].blockOffs + 1]);
                                         }
                                         else
                                         {
-                                            ACC32val = getACC64from2Registers(rValArray[modelData[modelDataIx].blockOffs],
+                                            ACC32val = getACC64from4Registers(rValArray[modelData[modelDataIx].blockOffs],
                                             rValArray[modelData[modelDataIx].blockOffs + 1],
                                             rValArray[modelData[modelDataIx].blockOffs + 2],
-                                            rValArray[(int)modelData[modelDataIx].blockOffs + 3]);
+                                            rValArray[modelData[modelDataIx].blockOffs + 3]);
                                         }
                                         // Accumulators are never treated as not implemented.
                                         niValue = false;
@@ -660,42 +660,42 @@ namespace SunSpecClient
                                     }
                                     else //(modelData[modelDataIx].fieldType == 1)
                                     {
-                                        checkedValue = true;
+                                        allBlocksNi = true;
                                         repblocks[0] = modelData[modelDataIx].label;
                                         //add repeat values to register table row
-                                        for (itmn = 0; itmn < numBlockRepeats; itmn++)
+                                        for (blkIx = 0; blkIx < numBlockRepeats; blkIx++)
                                         {
-                                            heapArrayPos = (int)(modelData[modelDataIx].blockOffs + itmn * repBlockLen);
+                                            regPos = (int)(modelData[modelDataIx].blockOffs + blkIx * repBlockLen);
 
                                             if (modelData[modelDataIx].dataType == "acc32")
                                             {
-                                                ACC32val = getACC32from2Registers(rValArray[heapArrayPos],
-                                                    rValArray[heapArrayPos + 1]);
+                                                ACC32val = getACC32from2Registers(rValArray[regPos],
+                                                    rValArray[regPos + 1]);
                                             }
                                             else
                                             {
-                                                ACC32val = getACC64from2Registers(rValArray[heapArrayPos],
-                                                    rValArray[heapArrayPos + 1], rValArray[heapArrayPos + 2],
-                                                    rValArray[heapArrayPos + 3]);
+                                                ACC32val = getACC64from4Registers(rValArray[regPos],
+                                                    rValArray[regPos + 1], rValArray[regPos + 2],
+                                                    rValArray[regPos + 3]);
                                             }
                                             // Repeat accumulators are never treated as not
                                             // implemented, so their rows always pass the filter.
                                             niValue = false;
                                             if (niValue == false)
                                             {
-                                                checkedValue = false;
+                                                allBlocksNi = false;
                                             }
-                                            repblocks[(int)(itmn + 1)] = Convert.ToString(ACC32val * scaleFactor);
+                                            repblocks[blkIx + 1] = Convert.ToString(ACC32val * scaleFactor);
                                         }
                                         if (niValue)
                                         {
-                                            repblocks[(int)(numBlockRepeats + 1)] = "";
+                                            repblocks[numBlockRepeats + 1] = "";
                                         }
                                         else
                                         {
-                                            repblocks[(int)(numBlockRepeats + 1)] = modelData[modelDataIx].units;
+                                            repblocks[numBlockRepeats + 1] = modelData[modelDataIx].units;
                                         }
-                                        if (cbShowNiValues.Checked || (checkedValue == false))
+                                        if (cbShowNiValues.Checked || (allBlocksNi == false))
                                         {
                                             if (modelDataReadStatus == 0)
                                             {
@@ -753,33 +753,33 @@ namespace SunSpecClient
                                     }
                                     else //(modelData[modelDataIx].fieldType == 1)
                                     {
-                                        checkedValue = true;
+                                        allBlocksNi = true;
                                         repblocks[0] = modelData[modelDataIx].label;
 
-                                        for (itmn = 0; itmn < numBlockRepeats; itmn++)
+                                        for (blkIx = 0; blkIx < numBlockRepeats; blkIx++)
                                         {
                                             //add values to column value
-                                            heapArrayPos = (int)(modelData[modelDataIx].blockOffs + itmn * repBlockLen);
+                                            regPos = (int)(modelData[modelDataIx].blockOffs + blkIx * repBlockLen);
                                             rTempVal = new uint[modelData[modelDataIx].size];
-                                            Array.Copy(rValArray, heapArrayPos, rTempVal, 0, modelData[modelDataIx].size);
+                                            Array.Copy(rValArray, regPos, rTempVal, 0, modelData[modelDataIx].size);
                                             niValue = isNotImplemented(rTempVal, readRegData.type);
                                             disptxt = getDisplayStringofValue(rTempVal, niValue, ref readRegData);
                                             if (niValue == false)
                                             {
-                                                checkedValue = false;
+                                                allBlocksNi = false;
                                             }
-                                            repblocks[(int)(itmn + 1)] = disptxt;
+                                            repblocks[blkIx + 1] = disptxt;
                                         }
 
                                         if (niValue)
                                         {
-                                            repblocks[(int)(numBlockRepeats + 1)] = "";
+                                            repblocks[numBlockRepeats + 1] = "";
                                         }
                                         else
                                         {
-                                            repblocks[(int)(numBlockRepeats + 1)] = modelData[modelDataIx].units;
+                                            repblocks[numBlockRepeats + 1] = modelData[modelDataIx].units;
                                         }
-                                        if (cbShowNiValues.Checked || (checkedValue == false))
+                                        if (cbShowNiValues.Checked || (allBlocksNi == false))
                                         {
                                             //write value into value output table
                                             if (modelDataReadStatus == 0)
@@ -826,25 +826,25 @@ namespace SunSpecClient
                                     }
                                     else //(modelData[modelDataIx].fieldType == 1)
                                     {
-                                        checkedValue = true;
+                                        allBlocksNi = true;
                                         repblocks[0] = modelData[modelDataIx].label;
-                                        for (itmn = 0; itmn < numBlockRepeats; itmn++)
+                                        for (blkIx = 0; blkIx < numBlockRepeats; blkIx++)
                                         {
                                             //add values to column value
-                                            heapArrayPos = (int)(modelData[modelDataIx].blockOffs + itmn * repBlockLen);
+                                            regPos = (int)(modelData[modelDataIx].blockOffs + blkIx * repBlockLen);
                                             rTempVal = new uint[modelData[modelDataIx].size];
-                                            Array.Copy(rValArray, heapArrayPos, rTempVal, 0, modelData[modelDataIx].size);
+                                            Array.Copy(rValArray, regPos, rTempVal, 0, modelData[modelDataIx].size);
                                             niValue = isNotImplemented(rTempVal, readRegData.type);
                                             disptxt = getDisplayStringofValue(rTempVal, niValue, ref readRegData);
                                             if (niValue == false)
                                             {
-                                                checkedValue = false;
+                                                allBlocksNi = false;
                                             }
-                                            repblocks[(int)(itmn + 1)] = disptxt;
+                                            repblocks[blkIx + 1] = disptxt;
                                         }
-                                        repblocks[(int)(numBlockRepeats + 1)] = "";
+                                        repblocks[numBlockRepeats + 1] = "";
 
-                                        if (cbShowNiValues.Checked || (checkedValue == false))
+                                        if (cbShowNiValues.Checked || (allBlocksNi == false))
                                         {
                                             //write value into value output table
                                             if (modelDataReadStatus == 0)
@@ -880,7 +880,7 @@ namespace SunSpecClient
                 // rebuilds rows and columns.
                 if ((modelDataReadStatus == 0) && !tbxSunS.Visible)
                 {
-                    updateBlockSizes(wform);
+                    updateBlockSizes(onlyFixBlock);
 
                     //signalise table that most of items has been filled
                     modelDataReadStatus = 1;
@@ -915,15 +915,15 @@ namespace SunSpecClient
         /// </summary>
         private bool isStringInt(string ts)
         {
-            bool lastCharOK = true;
+            bool allCharsOK = true;
             foreach (char itm in ts)
             {
                 if (!(Char.IsDigit(itm) || itm == '-'))
                 {
-                    lastCharOK = false;
+                    allCharsOK = false;
                 }
             }
-            return lastCharOK;
+            return allCharsOK;
         }
         /// <summary>
         /// Same check as above but also allows ',' and the current culture's decimal separator.
@@ -931,25 +931,25 @@ namespace SunSpecClient
         /// </summary>
         private bool isStringFloat(string ts)
         {
-            bool lastCharOK = true;
+            bool allCharsOK = true;
             foreach (char itm in ts)
             {
                 if (!(Char.IsDigit(itm) || itm == '-' || itm == ',' || System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator.IndexOf(itm) > -1))
                 {
-                    lastCharOK = false;
+                    allCharsOK = false;
                 }
             }
-            return lastCharOK;
+            return allCharsOK;
         }
 
         private long getACC32from2Registers(uint reg1, uint reg2)
         {
             // Takes the low 16 bits of each register and joins them high word first. For example,
             // 0x0001 and 0x0002 give 65538.
-            uint val1 = (uint)(reg1 & 0xFF) + (uint)((reg1 >> 8) & 0xFF) * 256;
-            uint val2 = (uint)(reg2 & 0xFF) + (uint)((reg2 >> 8) & 0xFF) * 256;
+            uint val1 = (reg1 & 0xFF) + ((reg1 >> 8) & 0xFF) * 256;
+            uint val2 = (reg2 & 0xFF) + ((reg2 >> 8) & 0xFF) * 256;
 
-            return ((long)(val1) * 65536) + (long)(val2);
+            return ((long)(val1) * 65536) + val2;
         }
 
         /// <summary>
@@ -967,12 +967,12 @@ namespace SunSpecClient
             return System.BitConverter.ToSingle(tmpb, 0);
         }
 
-        private long getACC64from2Registers(uint reg1, uint reg2, uint reg3, uint reg4)
+        private long getACC64from4Registers(uint reg1, uint reg2, uint reg3, uint reg4)
         {
-            uint val1 = (uint)(reg1 & 0xFF) + (uint)((reg1 >> 8) & 0xFF) * 256;
-            uint val2 = (uint)(reg2 & 0xFF) + (uint)((reg2 >> 8) & 0xFF) * 256;
-            uint val3 = (uint)(reg3 & 0xFF) + (uint)((reg3 >> 8) & 0xFF) * 256;
-            uint val4 = (uint)(reg4 & 0xFF) + (uint)((reg4 >> 8) & 0xFF) * 256;
+            uint val1 = (reg1 & 0xFF) + ((reg1 >> 8) & 0xFF) * 256;
+            uint val2 = (reg2 & 0xFF) + ((reg2 >> 8) & 0xFF) * 256;
+            uint val3 = (reg3 & 0xFF) + ((reg3 >> 8) & 0xFF) * 256;
+            uint val4 = (reg4 & 0xFF) + ((reg4 >> 8) & 0xFF) * 256;
 
             // The four 16-bit words are joined high word first: 2^48, 2^32, 2^16 and 1.
             return ((long)(val1) * 281474976710656) + ((long)(val2) * 4294967296) + ((long)(val3) * 65536) + (long)(val4);
@@ -980,20 +980,14 @@ namespace SunSpecClient
 
         private uint getUINTfromRegister(uint reg)
         {
-            uint result;
-
             // This keeps only the low 16 bits of the register.
-            result = ((reg & 0xFF) + (((reg >> 8) & 0xFF) * 256));
-
-            return result;
+            return ((reg & 0xFF) + (((reg >> 8) & 0xFF) * 256));
         }
 
         private uint[] getRegistersFromString(string stringValue, uint len)
         {
-            int regLen;
             // Two characters fit in each register. For example, len 5 gives 3 registers.
-            regLen = (int)Math.Ceiling(len / 2d);
-            uint[] rVals = new uint[regLen];
+            uint[] rVals = new uint[(int)Math.Ceiling(len / 2d)];
 
             // The first character of each pair goes into the high byte and the second into the low
             // byte. Text shorter than len leaves the rest zero.
@@ -1182,8 +1176,7 @@ namespace SunSpecClient
             for (mIx = 0; (mIx < modelDescription.Length) && (modelDescription[mIx].DID > 0) && (modelDescription[mIx].DID != did); mIx++) ;
             // There is no bounds check here. A DID that is not in the table reads the terminating
             // entry, or throws if there is none.
-            uint retVal = modelDescription[mIx].dataStartI;
-            return retVal;
+            return modelDescription[mIx].dataStartI;
         }
 
         /// <summary>

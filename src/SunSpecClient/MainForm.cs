@@ -218,21 +218,17 @@ namespace SunSpecClient {
 
     private uint getDeviceModelAddrByDID(uint did) {
       int i = 0;
-      uint addr;
 
       // Stops at the first matching entry or at the first entry whose DID is 0, which ends the
       // list; a DID that is not listed yields the address of that ending entry.
       while (i < deviceModels.Length && (deviceModels[i].DID > 0) && (deviceModels[i].DID != did))
         i++;
 
-      addr = deviceModels[i].addr;
-
-      return (addr);
+      return (deviceModels[i].addr);
     }
 
     private int getModelMajorVersionByDID(uint did) {
       int i = 0;
-      int vers;
 
       // Same scan over modelDescription: an unknown DID yields the version of the entry with DID 0
       // that ends the list.
@@ -241,23 +237,18 @@ namespace SunSpecClient {
              && (modelDescription[i].DID != did))
         i++;
 
-      vers = modelDescription[i].vers;
-
-      return (vers);
+      return (modelDescription[i].vers);
     }
 
     private uint getDeviceModelLenByDID(uint did) {
       int i = 0;
-      uint len;
 
       // Same scan as getDeviceModelAddrByDID; an unknown DID yields the length of the ending
       // entry.
       while (i < deviceModels.Length && (deviceModels[i].DID > 0) && (deviceModels[i].DID != did))
         i++;
 
-      len = deviceModels[i].len;
-
-      return (len);
+      return (deviceModels[i].len);
     }
 
     private bool isDIDsuppByDevice(uint did) {
@@ -311,9 +302,9 @@ namespace SunSpecClient {
       } else {
         long tmpval;
         if (regArr.Length == 1)
-          tmpval = (long)(regArr[0] & (uint)0xffff);
+          tmpval = regArr[0] & 0xffff;
         else if (regArr.Length == 2)
-          tmpval = (long)(((regArr[0] & (uint)0xffff) << 16) + (regArr[1] & (uint)0xffff));
+          tmpval = ((regArr[0] & 0xffff) << 16) + (regArr[1] & 0xffff);
         else
           tmpval = 0;
         // With more than two registers tmpval stays 0, and no non-string marker is 0, so such
@@ -342,8 +333,8 @@ namespace SunSpecClient {
       } else if (rdData.Length > 0) {
 
         if (sunsValProprtties.type == "string") {
-          sunsValProprtties.byteArr = new byte[(uint)sunsValProprtties.size * 2];
-          for (i = 0; i < (uint)sunsValProprtties.size; i++) {
+          sunsValProprtties.byteArr = new byte[sunsValProprtties.size * 2];
+          for (i = 0; i < sunsValProprtties.size; i++) {
             // Each register holds two characters, low byte first, matching the LowHigh order
             // passed to ConvertRegistersToString.
             sunsValProprtties.byteArr[i * 2] = (Byte)(rdData[i] & 0x00ff);
@@ -359,30 +350,28 @@ namespace SunSpecClient {
             // Without a NUL, the text fills all size * 2 characters.
             sunsValProprtties.valString = retstr.Substring(0, ((int)sunsValProprtties.size * 2));
           }
-          char[] charsToTrim = { ' ' };
           // Trailing spaces are trimmed for display only after valString has been stored.
-          retstr = sunsValProprtties.valString.TrimEnd(charsToTrim);
+          retstr = sunsValProprtties.valString.TrimEnd(' ');
         } else {
           if (sunsValProprtties.size == 1) {
             if (sunsValProprtties.type == "uint16" || sunsValProprtties.type == "enum16" || sunsValProprtties.type == "count") {
               // Unsigned 16 bit types are only masked, e.g. 0xFFFF stays 65535 before scaling.
-              sunsValProprtties.value = (rdData[0] & (uint)0xffff) * sunsValProprtties.sfValue;
+              sunsValProprtties.value = (rdData[0] & 0xffff) * sunsValProprtties.sfValue;
             } else {
               // Other one-register types go through Int16 so the sign bit counts, e.g. 0xFFFF
               // becomes -1 and with sfValue 0.1 gives -0.1.
-              float tmp = (Int16)(rdData[0] & (uint)0xffff);
-              sunsValProprtties.value = tmp * sunsValProprtties.sfValue;
+              sunsValProprtties.value = (Int16)(rdData[0] & 0xffff) * sunsValProprtties.sfValue;
             }
           } else if (sunsValProprtties.type == "float32") {
             // float32 is taken as is; sfValue is not applied.
-            sunsValProprtties.value = (double)getFLOAT32from2Registers((rdData[0] & (uint)0xffff), (rdData[1] & (uint)0xffff));
+            sunsValProprtties.value = getFLOAT32from2Registers((rdData[0] & 0xffff), (rdData[1] & 0xffff));
           } else if (sunsValProprtties.type == "int32") {
             // Signed: 0xFFFF and 0xFFFE give -2.
-            sunsValProprtties.value = (double)(int)(((rdData[0] & (uint)0xffff) << 16) + (rdData[1] & (uint)0xffff));
+            sunsValProprtties.value = (int)(((rdData[0] & 0xffff) << 16) + (rdData[1] & 0xffff));
           } else {
             // Other two-register values are joined high word first as unsigned and not scaled,
             // e.g. 0x0001 and 0x0002 give 65538.
-            sunsValProprtties.value = (double)(((rdData[0] & (uint)0xffff) << 16) + (rdData[1] & (uint)0xffff));
+            sunsValProprtties.value = (((rdData[0] & 0xffff) << 16) + (rdData[1] & 0xffff));
           }
 
           // Decimal places for float32 depend on the unit: two for A and Hz, one for V, C and Pct,
@@ -399,10 +388,10 @@ namespace SunSpecClient {
           } else if (sunsValProprtties.type == "bitfield16") {
             // Bitfields show the raw register bits in hex with 4 or 8 digits; the scaled value
             // computed above is not used for them.
-            tmpval = (uint)(rdData[0] & (uint)0xffff);
+            tmpval = rdData[0] & 0xffff;
             retstr = string.Format("0x{0:x04}", tmpval);
           } else if (sunsValProprtties.type == "bitfield32") {
-            tmpval = getACC32from2Registers((rdData[0] & (uint)0xffff), (rdData[1] & (uint)0xffff));
+            tmpval = getACC32from2Registers((rdData[0] & 0xffff), (rdData[1] & 0xffff));
             retstr = string.Format("0x{0:x08}", tmpval);
           } else if (sunsValProprtties.sfValue >= 1) {
             retstr = string.Format("{0,0:0}", sunsValProprtties.value);
@@ -427,20 +416,20 @@ namespace SunSpecClient {
       Hashtable Retval = new Hashtable();
 
       // pad uses the same marker as int16, 32768 (0x8000).
-      SunsValTypeClass NonImplClassPad = new SunsValTypeClass("pad", (uint)32768, 1);
+      SunsValTypeClass NonImplClassPad = new SunsValTypeClass("pad", 32768, 1);
       SunsValTypeClass NonImplClassInt16 = new SunsValTypeClass("int16", 32768, 1);
       SunsValTypeClass NonImplClassInt32 = new SunsValTypeClass("int32", ((long)1 << 31), 2);
       // Unsigned 16 bit types use 65535 (0xFFFF) as the marker.
-      SunsValTypeClass NonImplClassUint16 = new SunsValTypeClass("uint16", ((int)1 << 16) - 1, 1);
-      SunsValTypeClass NonImplClassCount = new SunsValTypeClass("count", ((int)1 << 16) - 1, 1);
+      SunsValTypeClass NonImplClassUint16 = new SunsValTypeClass("uint16", (1 << 16) - 1, 1);
+      SunsValTypeClass NonImplClassCount = new SunsValTypeClass("count", (1 << 16) - 1, 1);
       // uint32, float32 and bitfield32 use 4294967295 (0xFFFFFFFF) across both registers.
       SunsValTypeClass NonImplClassUInt32 = new SunsValTypeClass("uint32", ((long)1 << 32) - 1, 2);
-      SunsValTypeClass NonImplClassEnum16 = new SunsValTypeClass("enum16", ((int)1 << 16) - 1, 1);
+      SunsValTypeClass NonImplClassEnum16 = new SunsValTypeClass("enum16", (1 << 16) - 1, 1);
       SunsValTypeClass NonImplClassFloat32 = new SunsValTypeClass("float32", ((long)1 << 32) - 1, 2);
       // string has no fixed register count; its marker 0 is never read, since isNotImplemented
       // checks strings by their zero registers instead.
       SunsValTypeClass NonImplClassString = new SunsValTypeClass("string", 0, -1);
-      SunsValTypeClass NonImplClassBitfield16 = new SunsValTypeClass("bitfield16", ((int)1 << 16) - 1, 1);
+      SunsValTypeClass NonImplClassBitfield16 = new SunsValTypeClass("bitfield16", (1 << 16) - 1, 1);
       SunsValTypeClass NonImplClassBitfield32 = new SunsValTypeClass("bitfield32", ((long)1 << 32) - 1, 2);
 
       Retval.Add(NonImplClassPad.identifier, NonImplClassPad);
