@@ -22,7 +22,7 @@ namespace SunSpecClient
         private void saveConf()
         {
             bool settStatus = true;
-            string conn;									// COMport
+            string comPort;
             string baud;									// Baudrate
             string ipAddr;
             long currentTimeStamp = long.MaxValue;
@@ -33,12 +33,12 @@ namespace SunSpecClient
 
             // SelectedItem must be set on both combo boxes, otherwise ToString throws and nothing
             // is saved.
-            conn = cbbSelectComPort.SelectedItem.ToString();
+            comPort = cbbSelectComPort.SelectedItem.ToString();
             baud = cbbBaudrate.SelectedItem.ToString();
             ipAddr = txtIpAddressInput.Text;
 
             settStatus = iniFile.setValue("SunSpecClientSetting", "Mode", cbModbusConnIF.SelectedIndex.ToString(), true);
-            settStatus = iniFile.setValue("SunSpecClientSetting", "COMPort", conn, true);
+            settStatus = iniFile.setValue("SunSpecClientSetting", "COMPort", comPort, true);
             settStatus = iniFile.setValue("SunSpecClientSetting", "COMBaud", baud, true);
 
             settStatus = iniFile.setValue("SunSpecClientSetting", "COMParity", cbbParity.SelectedIndex.ToString(), true);
@@ -437,7 +437,7 @@ namespace SunSpecClient
 
         private void UpdateConnectedChanged(Object sender)
         {
-            int ydx = 0;
+            int i = 0;
 
             cyclicRepeatingRequested = false;
             btnReadStop.Enabled = false;
@@ -461,21 +461,21 @@ namespace SunSpecClient
                     this.cmbSelSunSModFilter.Items.Clear();
                     cmbSelSunSModFilter.Items.Add("All SunSpec models with write values");
 
-                    ydx = 0;
-                    while (ydx < deviceModels.Length)
+                    i = 0;
+                    while (i < deviceModels.Length)
                     {
                         // Empty slots and models with DID 0 are skipped, as are models the tool
                         // cannot display.
-                        if ((deviceModels[ydx] != null) && (deviceModels[ydx].DID > 0) && (isDIDsuppByTool(deviceModels[ydx].DID)))
+                        if ((deviceModels[i] != null) && (deviceModels[i].DID > 0) && (isDIDsuppByTool(deviceModels[i].DID)))
                         {
-                            this.cmbModelList.Items.Add(deviceModels[ydx].DID);
+                            this.cmbModelList.Items.Add(deviceModels[i].DID);
 
-                            if (getModelWRTypeByDID(deviceModels[ydx].DID))
+                            if (getModelWRTypeByDID(deviceModels[i].DID))
                             {
-                                this.cmbSelSunSModFilter.Items.Add(deviceModels[ydx].DID);
+                                this.cmbSelSunSModFilter.Items.Add(deviceModels[i].DID);
                             }
                         }
-                        ydx += 1;
+                        i += 1;
                     }
 
                     // list box will display the first Did value of array.
@@ -517,11 +517,11 @@ namespace SunSpecClient
                         this.tbModelWrVal.Text = "";
                     }
                     this.cmbSelSunSVal.Items.Clear();
-                    ydx = 0;
-                    while (ydx < writeRegListArr.Length)
+                    i = 0;
+                    while (i < writeRegListArr.Length)
                     {
-                        this.cmbSelSunSVal.Items.Add(writeRegListArr[ydx].sunsName + " (" + writeRegListArr[ydx].modelDID + ")");
-                        ydx += 1;
+                        this.cmbSelSunSVal.Items.Add(writeRegListArr[i].sunsName + " (" + writeRegListArr[i].modelDID + ")");
+                        i += 1;
                     }
                     this.cmbSelSunSVal.SelectedIndex = 0;
 
@@ -705,11 +705,11 @@ namespace SunSpecClient
         */
         private void BtnRegisterSetClick(object sender, System.EventArgs e)
         {
-            int ydx;
-            uint dxModel = 404;
+            int i;
+            uint modelDID = 404;
             string[] valSetArr = { "DCA", "DCV", "Tmp", "InDCA" };
 
-            MainForm.RegisterSetType[] resultData = readRegisterSet(dxModel, valSetArr);	// Read register from server
+            MainForm.RegisterSetType[] resultData = readRegisterSet(modelDID, valSetArr);	// Read register from server
             tbxSunS.Visible = true;
             this.tbModelHeadline.Visible = false;
             this.dgvFixblock.Visible = false;
@@ -720,11 +720,11 @@ namespace SunSpecClient
             /* Fills the configured list into the tbxSunS textfield area for display.        */
             /*********************************************************************************/
             tbxSunS.Clear();
-            tbxSunS.AppendText("Reading a predefined SunSpec value list of SunSpec model " + dxModel + "\r\n");
+            tbxSunS.AppendText("Reading a predefined SunSpec value list of SunSpec model " + modelDID + "\r\n");
             tbxSunS.AppendText("---------------------------------------------------------------\r\n");
-            for (ydx = 0; ydx < resultData.Length; ydx++)
+            for (i = 0; i < resultData.Length; i++)
             {
-                tbxSunS.AppendText(String.Format("{0,-32}: {1,18:0}\r\n", resultData[ydx].sunsName, resultData[ydx].val));
+                tbxSunS.AppendText(String.Format("{0,-32}: {1,18:0}\r\n", resultData[i].sunsName, resultData[i].val));
             }
 
         }
@@ -861,18 +861,18 @@ namespace SunSpecClient
             {
                 this.cmbSelSunSVal.Items.Clear();
                 // selective list of ComboBox: write values from modelDID are listed in combobox
-                for (int ydx = 0; ydx < writeRegListArr.Length; ydx++)
+                for (int i = 0; i < writeRegListArr.Length; i++)
                 {
                     if (wrValListFilter > 0)
                     {
-                        if (writeRegListArr[ydx].modelDID == wrValListFilter)
+                        if (writeRegListArr[i].modelDID == wrValListFilter)
                         {
-                            this.cmbSelSunSVal.Items.Add(writeRegListArr[ydx].sunsName + " (" + writeRegListArr[ydx].modelDID + ")");
+                            this.cmbSelSunSVal.Items.Add(writeRegListArr[i].sunsName + " (" + writeRegListArr[i].modelDID + ")");
                         }
                     }
                     else
                     {
-                        this.cmbSelSunSVal.Items.Add(writeRegListArr[ydx].sunsName + " (" + writeRegListArr[ydx].modelDID + ")");
+                        this.cmbSelSunSVal.Items.Add(writeRegListArr[i].sunsName + " (" + writeRegListArr[i].modelDID + ")");
                     }
                 }
                 // Throws if the filter matches no entry, since the list is then empty.
@@ -891,8 +891,7 @@ namespace SunSpecClient
         */
         private void TxtSlaveAddressInputTextChanged(object sender, EventArgs e)
         {
-            // Index 0 is taken as the TCP mode here, unlike the enum comparison used elsewhere.
-            if (cbModbusConnIF.SelectedIndex == 0) //Modbus TCP Setting
+            if (cbModbusConnIF.SelectedIndex == (int)enum_comm_mode.Modbus_TCP_conn) //Modbus TCP Setting
             {
                 TcpSlaveID = txtSlaveAddressInput.Text;
             }
@@ -913,7 +912,7 @@ namespace SunSpecClient
             uint index = 0;
             uint repBlockNr;
             uint modelBaseAddr;
-            uint[] modelHeader;
+            uint[] blockLen;
             uint modelIdx;
             uint modelIdxStart = 0;
             uint modelIdxEnd = 0;
@@ -950,7 +949,7 @@ namespace SunSpecClient
                             sunsVarAccessData.addr = modelBaseAddr + modelData[index].blockOffs;
 
                             // find corresponding scale factor info                                  
-                            modelHeader = getModelBlockLenByDID(modelData[index].modelDID);
+                            blockLen = getModelBlockLenByDID(modelData[index].modelDID);
                             if (modelData[index].scaleFactor != "")
                             {                                        
                                 modelIdx = modelIdxStart;
@@ -963,11 +962,11 @@ namespace SunSpecClient
                                 }                                
                                 sunsVarAccessData.sfAddr = modelBaseAddr + modelData[modelIdx].blockOffs;
                             }
-                            sunsVarAccessData.repBlockLen = modelHeader[1];
+                            sunsVarAccessData.repBlockLen = blockLen[1];
                             if (fieldType == 1) // repeating block; only possible for write check
                             {
                                 // determine the number of repeating blocks within the device model
-                                repBlockNr = (getDeviceModelLenByDID(modelData[index].modelDID) - modelHeader[0]) / modelHeader[1];
+                                repBlockNr = (getDeviceModelLenByDID(modelData[index].modelDID) - blockLen[0]) / blockLen[1];
 
                                 // add relative block offset
                                 if (repBlockInd < repBlockNr)

@@ -204,7 +204,7 @@ namespace SunSpecClient
             cbLogging.Checked = false;
 
             // TCP interface is default
-            cbModbusConnIF.SelectedIndex = 0;
+            cbModbusConnIF.SelectedIndex = (int)enum_comm_mode.Modbus_TCP_conn;
             lblIpAddress.Visible = true;
             txtIpAddressInput.Visible = true;
             lblPort.Visible = true;
@@ -282,7 +282,7 @@ namespace SunSpecClient
             {
                 portNames = new string[1];
                 portNames[0] = "no COM ports";
-                cbModbusConnIF.Items.RemoveAt(1);
+                cbModbusConnIF.Items.RemoveAt((int)enum_comm_mode.Modbus_RTU_conn);
                 tbErr.Text = "No serial ports available";
             }
             cbbSelectComPort.Items.Clear();
@@ -330,8 +330,8 @@ namespace SunSpecClient
                 // A missing or non-numeric Mode, or the serial mode on a machine whose list has no
                 // serial entry, falls back to the first entry.
                 int mode;
-                cbModbusConnIF.SelectedIndex = (int.TryParse(ini.getValue("SunSpecClientSetting", "Mode", true), out mode) && (mode >= 0) && (mode < cbModbusConnIF.Items.Count)) ? mode : 0;
-                if (cbModbusConnIF.SelectedIndex == 0)
+                cbModbusConnIF.SelectedIndex = (int.TryParse(ini.getValue("SunSpecClientSetting", "Mode", true), out mode) && (mode >= 0) && (mode < cbModbusConnIF.Items.Count)) ? mode : (int)enum_comm_mode.Modbus_TCP_conn;
+                if (cbModbusConnIF.SelectedIndex == (int)enum_comm_mode.Modbus_TCP_conn)
                 {
                     btnDevScan.Visible = true;
                 }
@@ -356,7 +356,7 @@ namespace SunSpecClient
                     cbbParity.SelectedIndex = Convert.ToInt32(ini.getValue("SunSpecClientSetting", "COMParity", true));
                     cbbStopbits.SelectedIndex = Convert.ToInt32(ini.getValue("SunSpecClientSetting", "COMStopBits", true));
                     RtuSlaveID = ini.getValue("SunSpecClientSetting", "COMID", true);
-                    if (cbModbusConnIF.SelectedIndex == 0)
+                    if (cbModbusConnIF.SelectedIndex == (int)enum_comm_mode.Modbus_TCP_conn)
                     {
                         txtSlaveAddressInput.Text = TcpSlaveID;
                     }
@@ -524,7 +524,7 @@ namespace SunSpecClient
                            b[i] = 0; // string end
                        for (i = 0; i < size; i++) {
                            res[i]  = (uint)(b[i*2]   << 8);
-                           res[i] |= (uint)(b[i*2+1]     );
+                           res[i] |= b[i*2+1];
                        }
                     }
                      break;
@@ -817,11 +817,9 @@ namespace SunSpecClient
 
         void AboutToolStripMenuItemClick(object sender, EventArgs e)
         {
-            string versSuffix = "";
             AboutForm aboutForm = new AboutForm();
 
-            versSuffix = "LIGHT";
-            aboutForm.setVersionExtension(versSuffix);
+            aboutForm.setVersionExtension("LIGHT");
             aboutForm.ShowDialog();
         }
 
@@ -832,8 +830,7 @@ namespace SunSpecClient
         long UnixTimeNow()
         {
             long epochTicks = new DateTime(1970, 1, 1).Ticks;
-            long unixTime = ((DateTime.UtcNow.Ticks - epochTicks) / TimeSpan.TicksPerSecond);
-            return unixTime;
+            return ((DateTime.UtcNow.Ticks - epochTicks) / TimeSpan.TicksPerSecond);
         }
         // -----------------------------------------------------------------------
 

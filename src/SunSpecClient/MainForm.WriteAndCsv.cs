@@ -24,7 +24,7 @@ namespace SunSpecClient
 		 */
 
 		private void CmbSelSunSValSelectedIndexChanged(object sender, EventArgs e) {
-			uint modelDimmer = 0, modelAddr = 0, i = 0;
+			uint modelDataIx = 0, modelAddr = 0, i = 0;
 			string valLabel;
 			string sfLabel = "";
 			uint modelDID;
@@ -76,13 +76,13 @@ namespace SunSpecClient
 				tbWrSunSVal.Value = 0;
 				lblWrSunSValUnit.Text = "";
 
-				for (modelDimmer = 0; modelDimmer < modelData.Length; modelDimmer++) {
-					if (modelData[modelDimmer].modelDID == 0) { // (End of model data list)
+				for (modelDataIx = 0; modelDataIx < modelData.Length; modelDataIx++) {
+					if (modelData[modelDataIx].modelDID == 0) { // (End of model data list)
 						break;
 					}
 
-					if ((modelData[modelDimmer].modelDID == modelDID) && (modelData[modelDimmer].label == valLabel)) {  // description of choosen model is found
-						writeRegData.modelDID = modelData[modelDimmer].modelDID;
+					if ((modelData[modelDataIx].modelDID == modelDID) && (modelData[modelDataIx].label == valLabel)) {  // description of choosen model is found
+						writeRegData.modelDID = modelData[modelDataIx].modelDID;
 
                         blockTypeOffset = 2;
 
@@ -92,23 +92,23 @@ namespace SunSpecClient
                         modelAddr = this.getDeviceModelAddrByDID(writeRegData.modelDID) + (uint)blockTypeOffset;
 
 
-						writeRegData.addr = modelAddr + modelData[modelDimmer].blockOffs;
+						writeRegData.addr = modelAddr + modelData[modelDataIx].blockOffs;
 						// Element [1] of the returned pair is taken as the repeating block length.
 						writeRegData.repBlockLen = getModelBlockLenByDID(writeRegData.modelDID)[1];
 						// Array entries are spaced one repeating block apart: element 3 of a block
 						// with repBlockLen 10 lies 30 registers after element 0.
 						if (isArray) 
-							writeRegData.addr += (uint)((arrayIndex) * writeRegData.repBlockLen);
+							writeRegData.addr += arrayIndex * writeRegData.repBlockLen;
 
                         tbModelWrVal.Text = writeRegData.modelDID.ToString() + " / " + writeRegData.addr.ToString();
 
-                        writeRegData.fieldType = modelData[modelDimmer].fieldType;
-						writeRegData.size = modelData[modelDimmer].size;
-						writeRegData.sunsName = modelData[modelDimmer].sunsName;
-						writeRegData.label = modelData[modelDimmer].label;
-						writeRegData.type = modelData[modelDimmer].dataType;
-						writeRegData.units = modelData[modelDimmer].units;
-						sfLabel = modelData[modelDimmer].scaleFactor;
+                        writeRegData.fieldType = modelData[modelDataIx].fieldType;
+						writeRegData.size = modelData[modelDataIx].size;
+						writeRegData.sunsName = modelData[modelDataIx].sunsName;
+						writeRegData.label = modelData[modelDataIx].label;
+						writeRegData.type = modelData[modelDataIx].dataType;
+						writeRegData.units = modelData[modelDataIx].units;
+						sfLabel = modelData[modelDataIx].scaleFactor;
 						if (this.sunsValTypesHash.Contains(writeRegData.type))
 							notImpVal = ((SunsValTypeClass)this.sunsValTypesHash[writeRegData.type]).notImpVal;
 
@@ -152,7 +152,7 @@ namespace SunSpecClient
 
                             // The value is still read after a failed scale factor read, but
                             // readDataFromModbusError stays set, so the field ends up disabled.
-                            readSNValues = ReadRegisters( writeRegData.addr, (uint)writeRegData.size);
+                            readSNValues = ReadRegisters( writeRegData.addr, writeRegData.size);
 
 							if (readSNValues.Length > 0) {
 								valueNotImpl = isNotImplemented(readSNValues, writeRegData.type);
@@ -173,7 +173,7 @@ namespace SunSpecClient
 							// multiplier of 1.
 							writeRegData.sfValue = 1;
 
-                            readSNValues = ReadRegisters( writeRegData.addr, (uint)writeRegData.size);
+                            readSNValues = ReadRegisters( writeRegData.addr, writeRegData.size);
 							if (readSNValues.Length > 0) {
 								valueNotImpl = isNotImplemented(readSNValues, writeRegData.type);
 								readStringVal = getDisplayStringofValue(readSNValues, valueNotImpl, ref writeRegData);
@@ -262,8 +262,7 @@ namespace SunSpecClient
 
 									if(strScaleFactor.IndexOf(separatorNumberDecimalString) > -1)
 									{
-										int decPlaces = strScaleFactor.Substring(strScaleFactor.IndexOf(separatorNumberDecimalString)).Length - 1;
-										tbWrSunSVal.DecimalPlaces = decPlaces;
+										tbWrSunSVal.DecimalPlaces = strScaleFactor.Substring(strScaleFactor.IndexOf(separatorNumberDecimalString)).Length - 1;
 									}
 									else
 									{
@@ -343,7 +342,7 @@ namespace SunSpecClient
 						}
 
 					}
-				}  //  beendet for (modelDimmer = 0; modelDimmer < modelData.Length; modelDimmer++) {
+				}  //  beendet for (modelDataIx = 0; modelDataIx < modelData.Length; modelDataIx++) {
 			} //  if (gbWrVal.Enabled) {
 		}
 
@@ -533,14 +532,14 @@ namespace SunSpecClient
 			if (cyclRdTimer.Interval >= 220)
 				cyclRdLedTimer.Interval = 200;
 			else
-				cyclRdLedTimer.Interval = (int)cyclRdTimer.Interval - 20;
+				cyclRdLedTimer.Interval = cyclRdTimer.Interval - 20;
 			
 			
 			cyclWrTimer.Interval = (int)nudWriteCyclInterval.Value;
 			if (cyclWrTimer.Interval >= 220)
 				cyclWrLedTimer.Interval = 200;
 			else
-				cyclWrLedTimer.Interval = (int)cyclWrTimer.Interval - 20;
+				cyclWrLedTimer.Interval = cyclWrTimer.Interval - 20;
 			
 		}
 		
@@ -582,8 +581,7 @@ namespace SunSpecClient
 				}
 
 				if (this.cbPresetSelMode.Checked) {
-					uint did = Convert.ToUInt32(this.cmbModelList.SelectedItem.ToString());
-					wrieFlag = getWrieFlagByDIDandName(did, this.dgvFixblock.Rows[(int)selRow].Cells[0].Value.ToString());
+					wrieFlag = getWrieFlagByDIDandName(Convert.ToUInt32(this.cmbModelList.SelectedItem.ToString()), this.dgvFixblock.Rows[(int)selRow].Cells[0].Value.ToString());
 					presetListAddEntry(this.cmbModelList.SelectedItem.ToString(), 
 					                   this.dgvFixblock.Rows[(int)selRow].Cells[0].Value.ToString(), 
 					                   0, 0, wrieFlag);
@@ -713,8 +711,7 @@ namespace SunSpecClient
 				}
 
 				if (this.cbPresetSelMode.Checked) {
-					uint did = Convert.ToUInt32(this.cmbModelList.SelectedItem.ToString());
-					wrieFlag = getWrieFlagByDIDandName(did, this.dgvRepeatblock.Rows[(int)selRow].Cells[0].Value.ToString());
+					wrieFlag = getWrieFlagByDIDandName(Convert.ToUInt32(this.cmbModelList.SelectedItem.ToString()), this.dgvRepeatblock.Rows[(int)selRow].Cells[0].Value.ToString());
 					presetListAddEntry(this.cmbModelList.SelectedItem.ToString(), 
 					                   this.dgvRepeatblock.Rows[(int)selRow].Cells[0].Value.ToString(), 
 					                   1, arrayIndex, wrieFlag);
