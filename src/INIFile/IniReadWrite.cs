@@ -188,13 +188,13 @@ namespace INIFile
                 if ((entryLine < 0) && Regex.IsMatch(line, "^[ \\t]*[" + CommentCharacters + "]"))   // line is a comment only
                 {
                     // Drops only the first comment character; "#;x=1" leaves ";x=1".
-                    string e = line.Substring(1).Trim();
-                    if (e.Split('=')[0].Trim() == Entry)
+                    string uncommented = line.Substring(1).Trim();
+                    if (uncommented.Split('=')[0].Trim() == Entry)
                     {
-                        int idx = e.IndexOf("=");
-                        if (idx > 0 && Value == e.Substring(idx + 1).Trim())
+                        int idx = uncommented.IndexOf("=");
+                        if (idx > 0 && Value == uncommented.Substring(idx + 1).Trim())
                         {
-                            lines[ii] = e;      // decomment the line
+                            lines[ii] = uncommented;      // decomment the line
                             return true;
                         }
                         foundcommentline = ii;

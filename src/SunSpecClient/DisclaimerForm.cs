@@ -29,10 +29,8 @@ namespace SunSpecClient {
 
         public void setRichText() {
             System.Resources.ResourceManager resourceMan = new System.Resources.ResourceManager("SunSpecClient.Resource1", Assembly.GetExecutingAssembly());
-            object obj = resourceMan.GetObject("License");
-            Byte[] array = (Byte[])obj;
-            string test = Encoding.Default.GetString(array);
-            richTextBox1.Rtf = test;
+            Byte[] licenseRtf = (Byte[])resourceMan.GetObject("License");
+            richTextBox1.Rtf = Encoding.Default.GetString(licenseRtf);
         }
 
         void BtnOKClick(object sender, EventArgs e) {
@@ -66,8 +64,8 @@ namespace SunSpecClient {
         /// </summary>
         void RichTextBox1VScroll(object sender, EventArgs e) {
             Point pt = new Point(richTextBox1.Width, richTextBox1.Height);
-            int len = richTextBox1.GetCharIndexFromPosition(pt);
-            if (len >= (richTextBox1.TextLength - 100)) {
+            int charIndex = richTextBox1.GetCharIndexFromPosition(pt);
+            if (charIndex >= (richTextBox1.TextLength - 100)) {
                 cbConfirmNo.Enabled = true;
                 cbConfirmYes.Enabled = true;
                 btnOK.Enabled = true;

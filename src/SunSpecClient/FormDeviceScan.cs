@@ -70,7 +70,6 @@ namespace SunSpecClient
 		/// </summary>
 		void FormDeviceScanLoad(object sender, EventArgs e)
 		{
-			int parsedValue;
 			bool setDefault = false;
 			int j = 0;
 			char delimiter = '.';
@@ -83,8 +82,7 @@ namespace SunSpecClient
 				string[] splitIP = currIpAddr.Split(delimiter);
 				if(splitIP.Length == 4) {
 					foreach(string parameter in splitIP) {
-				    	parsedValue = Int32.Parse(parameter);
-				        nodeIP[j] = (byte)parsedValue;
+				        nodeIP[j] = (byte)Int32.Parse(parameter);
 				        if(j < 3)
 				        	j += 1;
 					}
@@ -117,7 +115,7 @@ namespace SunSpecClient
 			
 			// devList lives on this form instance, so reopening it shows the last scan and keeps
 			// its range.
-			for (j = 0; j < 256; j++) {
+			for (j = 0; j < devList.Length; j++) {
             	if((devList[j].ipAddr != null) && (devList[j].ipAddr != "")) {
             		data[0] = devList[j].ipAddr;
             		data[1] = devList[j].name;
@@ -172,7 +170,7 @@ namespace SunSpecClient
 			nudIPAddrTo.Enabled = false;
 			
 			// clear device array
-			for (i = 0; i < 256; i++) {
+			for (i = 0; i < devList.Length; i++) {
 				devList[i].ipAddr = "";
 				devList[i].name = "";
 				devList[i].serNo = "";

@@ -86,7 +86,7 @@ namespace SunSpecClient
 			port = tbxPort.Text;
 			uid = nudUID.Value.ToString();
 			
-			if (connMode == 1)	// serial communication
+			if (connMode == (int)enum_comm_mode.Modbus_RTU_conn)	// serial communication
 			{
 				lblIpAddress.Visible = false;
 				lblPort.Visible = false;
@@ -120,7 +120,6 @@ namespace SunSpecClient
 		
 		private byte[] convertIpStringToBytes(string ipStr)
 		{
-			int ipInt;
 			bool ipConvError = false;
 			int j = 0;
 			char sep = '.';
@@ -138,9 +137,8 @@ namespace SunSpecClient
 				{
 					foreach (string substr in ipString)
 					{
-						ipInt = int.Parse(substr);
 						// The cast keeps only the low 8 bits, so a part of 256 becomes 0.
-						ipBytes[j] = (byte)ipInt;
+						ipBytes[j] = (byte)int.Parse(substr);
 						// j stops at 3, so the index stays inside the four-byte array.
 						if (j < 3)
 						{
@@ -341,7 +339,7 @@ namespace SunSpecClient
 		{
 			// UDP only applies to TCP-IP mode (connMode 0), and the broadcast option is only
 			// offered while UDP is on.
-			if (initDone && (connMode == 0))
+			if (initDone && (connMode == (int)enum_comm_mode.Modbus_TCP_conn))
 			{
 				modbusClient.UDPFlag = cbUDP.Checked;
 				
@@ -362,7 +360,7 @@ namespace SunSpecClient
 			{
 				modbusClient.broadcastFlag = cbBroadcast.Checked;
 				
-				if (connMode == 0)	// TCP-IP
+				if (connMode == (int)enum_comm_mode.Modbus_TCP_conn)	// TCP-IP
 				{
 					if (cbBroadcast.Checked == true)
 					{
